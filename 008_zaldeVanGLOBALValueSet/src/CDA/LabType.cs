@@ -3,17 +3,6 @@ using System.Runtime.InteropServices;
 namespace zaldeVan.GLOBAL.ValueSet.CDA
 {
 	/// <summary>
-	/// Lab category strings exposed to COM through LabType.
-	/// </summary>
-	public interface ILabType
-	{
-		string pSpecimenString{ get; }
-		string pPathologyString{ get; }
-		string pRadiologyString{ get; }
-		string pFunctionalString{ get; }
-	}
-
-	/// <summary>
 	/// ClassInterfaceType.None makes COM clients see only the ILabType members, so any new value
 	/// must be added to the interface too.
 	/// </summary>
