@@ -1,0 +1,118 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
+using Xunit;
+using zaldeVan.GLOBAL.COM.UTIL;
+
+namespace zaldeVan.Tests.Util
+{
+    public class AuditManagerTests
+    {
+        const string SubmissionSetUid = "1.2.410.100.1.20260101.77";
+        const string PatientId = "P123^^^&1.2.410.100.9&ISO";
+
+        static readonly string ProvideAndRegister =
+            "<ProvideAndRegisterDocumentSetRequest xmlns:rim=\"urn:oasis:names:tc:ebxml-regrep:xsd:rim:3.0\"><rim:RegistryPackage>" +
+            "<rim:ExternalIdentifier identificationScheme=\"urn:uuid:96fdda7c-d067-4183-912e-bf5ee74998a8\" value=\"" + SubmissionSetUid + "\"/>" +
+            "<rim:ExternalIdentifier identificationScheme=\"urn:uuid:58a6f841-87b3-4a3e-92fd-a8ffeff98427\" value=\"" + PatientId.Replace("&", "&amp;") + "\"/>" +
+            "</rim:RegistryPackage></ProvideAndRegisterDocumentSetRequest>";
+
+        // A self-signed certificate and key made by openssl in the test's temp dir, as a .pfx with the
+        // old algorithms Mono reads; the listener and AUDIT_MSG_TRANS (client certificate) both use it.
+        static string MakePfx(string dir)
+        {
+            string pfx = Path.Combine(dir, "node.pfx");
+            Run("req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=localhost -keyout " + dir + "/node.key -out " + dir + "/node.crt");
+            Run("pkcs12 -export -in " + dir + "/node.crt -inkey " + dir + "/node.key -out " + pfx +
+                " -passout pass:secret -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
+            return pfx;
+        }
+
+        static void Run(string args)
+        {
+            var p = Process.Start(new ProcessStartInfo("openssl", args) { UseShellExecute = false, RedirectStandardError = true });
+            p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+
+        [Theory]
+        [InlineData("0", 14)] // user-level (1) * 8 + informational (6)
+        [InlineData("4", 12)] // warning
+        [InlineData("8", 11)] // error
+        public void ExecuteAudit_SendsSyslogAuditOverTls(string result, int priority)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "atna-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            try
+            {
+                string pfx = MakePfx(dir);
+                var serverCert = new X509Certificate2(pfx, "secret");
+                listener.Start();
+                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+
+                AuditManager.ExecuteAudit("ITI-41", ProvideAndRegister, "<RegistryResponse status=\"Success\"/>", "Document Source", "R", result,
+                    "HIE_GW", "https://localhost:9443/XDSb/Repository", pfx, "secret", Path.Combine(dir, "err"),
+                    null, "127.0.0.1:" + port, "GW-NODE-1", "doctor01", "1.2.410.100.9");
+
+                for (int i = 0; i < 200 && !listener.Pending(); i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.True(listener.Pending(), "no audit connection; error log: " + ErrLog(dir));
+                string received;
+                using (var client = listener.AcceptTcpClient())
+                using (var ssl = new SslStream(client.GetStream()))
+                {
+                    client.ReceiveTimeout = 20000;
+                    ssl.AuthenticateAsServer(serverCert, false, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
+                    var buffer = new MemoryStream();
+                    ssl.CopyTo(buffer);
+                    received = Encoding.UTF8.GetString(buffer.ToArray());
+                }
+
+                // RFC 5425 frame: octet count, space, RFC 5424 message.
+                Match frame = Regex.Match(received, @"^(\d+) (<(\d+)>1 \S+ \S+ HIE_GW \d+ \S+ - )", RegexOptions.Singleline);
+                Assert.True(frame.Success, received);
+                Assert.Equal(int.Parse(frame.Groups[1].Value), Encoding.UTF8.GetByteCount(received) - frame.Groups[1].Length - 1);
+                Assert.Equal(priority, int.Parse(frame.Groups[3].Value));
+
+                XElement audit = XElement.Parse(received.Substring(frame.Length));
+                XElement ev = audit.Element("EventIdentification");
+                Assert.Equal("R", (string)ev.Attribute("EventActionCode"));
+                Assert.Equal(result, (string)ev.Attribute("EventOutcomeIndicator"));
+                Assert.Equal("110106", (string)ev.Element("EventID").Attribute("csd-code"));
+                Assert.Equal("ITI-41", (string)ev.Element("EventTypeCode").Attribute("csd-code"));
+                Assert.Equal("Provide and Register Document Set-b", (string)ev.Element("EventTypeCode").Attribute("originalText"));
+                Assert.Contains(audit.Elements("ActiveParticipant"), p => (string)p.Attribute("UserID") == "https://localhost:9443/XDSb/Repository"
+                    && (string)p.Element("RoleIDCode").Attribute("csd-code") == "110152");
+                Assert.Contains(audit.Elements("ActiveParticipant"), p => (string)p.Attribute("UserID") == "doctor01");
+                Assert.Equal("1.2.410.100.9", (string)audit.Element("AuditSourceIdentification").Attribute("AuditEnterpriseSiteID"));
+                Assert.Contains(audit.Elements("ParticipantObjectIdentification"), o => (string)o.Attribute("ParticipantObjectID") == PatientId);
+                Assert.Contains(audit.Elements("ParticipantObjectIdentification"), o => (string)o.Attribute("ParticipantObjectID") == SubmissionSetUid
+                    && (string)o.Attribute("ParticipantObjectTypeCodeRole") == "20");
+            }
+            finally
+            {
+                listener.Stop();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        static string ErrLog(string dir)
+        {
+            var sb = new StringBuilder();
+            if (Directory.Exists(Path.Combine(dir, "err")))
+                foreach (var f in Directory.GetFiles(Path.Combine(dir, "err"), "*", SearchOption.AllDirectories))
+                    sb.Append(File.ReadAllText(f));
+            return sb.ToString();
+        }
+    }
+}
