@@ -5,7 +5,7 @@ using zaldeVan.GLOBAL.Model.COM.Vocabulary;
 
 using zaldeVan.HIE.IHE.MSG.PIXv3.Generator;
 using zaldeVan.HIE.IHE.MSG.PIXv3.Extractor;
-using zaldeVan.HIE.IHE.MSG.PIXv3.Service.PIXManagerServiceLibrary;
+using static zaldeVan.HIE.IHE.MSG.PIXv3.Service.PIXManagerServiceLibrary;
 
 
 namespace zaldeVan.HIE.IHE.MSG.PIXv3

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Threading;
 namespace zaldeVan.HIE.HL7.CDA.Validator.Helper
 {
-    class CdaValidatorUtility
+    static class CdaValidatorUtility
     {
        
         public static bool IsNumber(string value)
@@ -68,7 +68,7 @@ namespace zaldeVan.HIE.HL7.CDA.Validator.Helper
 
             return true;
         }
-        public static string ReplaceFormat(string text)
+        public static string ReplaceFormat(this string text)
         {
             if (string.IsNullOrEmpty(text))
                 return null;

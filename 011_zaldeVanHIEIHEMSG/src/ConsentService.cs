@@ -134,6 +134,10 @@ namespace zaldeVan.HIE.IHE.MSG
             get;
             set;
         }
+
+        public AddConsentRequestObject ReqModelAddConsentTemp { get; set; }
+
+        public AddConsentResponseObject RespModelAddConsentTemp { get; set; }
         #endregion
 
         /// <summary>
@@ -884,6 +888,45 @@ namespace zaldeVan.HIE.IHE.MSG
             AssemblyName = assemblyName;
 
             AddConsent();
+        }
+
+        public void AddConsentTemp()
+        {
+            AddConsentOnTempSlots(AddConsent);
+        }
+
+        public void AddConsentTempWithParam(
+            string senderCertPath,
+            string senderCertPassword,
+            string url_ProvideAndRegisterConsentService,
+            string url_PIXManagerService,
+            bool logSaveEnable,
+            string logPath,
+            string assemblyName)
+        {
+            AddConsentOnTempSlots(() => AddConsentWithParam(senderCertPath, senderCertPassword, url_ProvideAndRegisterConsentService, url_PIXManagerService, logSaveEnable, logPath, assemblyName));
+        }
+
+        /// <summary>
+        /// Runs an AddConsent flow on the temp request and response slots; the AddConsent slots are
+        /// given back as they were.
+        /// </summary>
+        private void AddConsentOnTempSlots(Action addConsent)
+        {
+            AddConsentRequestObject req = ReqModelAddConsent;
+            AddConsentResponseObject resp = RespModelAddConsent;
+            ReqModelAddConsent = ReqModelAddConsentTemp;
+            try
+            {
+                addConsent();
+                RespModelAddConsentTemp = RespModelAddConsent;
+            }
+            finally
+            {
+                ReqModelAddConsentTemp = ReqModelAddConsent;
+                ReqModelAddConsent = req;
+                RespModelAddConsent = resp;
+            }
         }
 
         /// <summary>

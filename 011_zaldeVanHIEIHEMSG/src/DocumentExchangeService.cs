@@ -1635,7 +1635,7 @@ namespace zaldeVan.HIE.IHE.MSG
                 // validation failure.
                 if (retVal == null ||
                     string.IsNullOrEmpty(retVal.Result) ||
-                    (retVal.Result.Equals("0") && retVal.Result.Equals("1")))
+                    (!retVal.Result.Equals("0") && !retVal.Result.Equals("1")))
                 {
                     throw new Exception("CDA Validator Libary Error");
                 }

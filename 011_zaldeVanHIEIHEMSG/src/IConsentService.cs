@@ -2,7 +2,6 @@ using zaldeVan.GLOBAL.Model.COM.CPX;
 using zaldeVan.HIE.HL7.CDA.Generator.Helper;
 using zaldeVan.HIE.IHE.MSG.PIXv3;
 using zaldeVan.HIE.IHE.MSG.XDSb;
-using zaldeVan.HIE.IHE.MSG.XDSb.RetrieveDocumentSet;
 using System.Runtime.InteropServices;
 
 namespace zaldeVan.HIE.IHE.MSG

@@ -1,7 +1,6 @@
 using zaldeVan.GLOBAL.Model.COM.CPX;
 using zaldeVan.HIE.HL7.CDA.Generator.Helper;
 using zaldeVan.HIE.IHE.MSG.XDSb;
-using zaldeVan.HIE.IHE.MSG.XDSb.RetrieveDocumentSet;
 using System.Runtime.InteropServices;
 
 namespace zaldeVan.HIE.IHE.MSG

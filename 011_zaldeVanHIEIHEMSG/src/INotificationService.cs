@@ -1,6 +1,5 @@
 using zaldeVan.GLOBAL.Model.COM.CPX;
 using zaldeVan.GLOBAL.Model.COM.CPX.NotificationService;
-using zaldeVan.HIE.IHE.MSG.XDSb.RetrieveDocumentSet;
 using System.Runtime.InteropServices;
 
 namespace zaldeVan.HIE.IHE.MSG

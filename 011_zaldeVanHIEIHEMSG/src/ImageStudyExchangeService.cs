@@ -325,7 +325,7 @@ namespace zaldeVan.HIE.IHE.MSG
                             }
 
                             /* SMS Message */
-                            var SMSMessageRequest = new SupportCommonService.SMSMessageModel()
+                            var SMSMessageRequest = new zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService.SMSMessageModel()
                             {
                                 MSG_ID = "IMAGESTUDY_EXCHANGE", /* SMS 전송 메시지 규약 코드(zaldeVan) */
                                 CALL_TO = ReqModelAddDocumentIS.PatientPhone, /* 수진자 전화번호 */
@@ -333,7 +333,7 @@ namespace zaldeVan.HIE.IHE.MSG
                                 PARAM = organizationName /* "보낸곳의 기관 명" */
                             };
                             this.RespModelAddDocumentIS.AddSMSMessageResult =
-                                    RESTCall.RESTPostCall<SupportCommonService.SMSMessageModel, string>(SMSMessageRequest, SMSMessageServiceEndpoint, senderCertPath, senderCertPassword, trstID);
+                                    RESTCall.RESTPostCall<zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService.SMSMessageModel, string>(SMSMessageRequest, SMSMessageServiceEndpoint, senderCertPath, senderCertPassword, trstID);
 
                         }
                         catch (Exception e)
@@ -623,7 +623,7 @@ namespace zaldeVan.HIE.IHE.MSG
                     xdsb.ExtractITI18DocumentEntry(iti18responseMessage);
 
                     /* 문서목록에 대한 Document Entry 상세 정보 조회 및 KOS, Image Attachment 분류 */
-                    List<NotificationService.Notification_INOUT> listNotification = new List<NotificationService.Notification_INOUT>();
+                    List<zaldeVan.GLOBAL.Model.COM.CPX.NotificationService.Notification_INOUT> listNotification = new List<zaldeVan.GLOBAL.Model.COM.CPX.NotificationService.Notification_INOUT>();
 
                     foreach (var documentEntry in documentEntryByFindDocumentTransaction)
                     {
@@ -644,8 +644,8 @@ namespace zaldeVan.HIE.IHE.MSG
                         if (resultOfGetSubmissionSetAndContents != null && resultOfGetSubmissionSetAndContents.Length > 0)
                         {
                             /* 기본 속성 설정 */
-                            NotificationService.Notification_INOUT notification = new NotificationService.Notification_INOUT();
-                            List<NotificationService.Attachment_INOUT> listAttachment = new List<NotificationService.Attachment_INOUT>();
+                            zaldeVan.GLOBAL.Model.COM.CPX.NotificationService.Notification_INOUT notification = new zaldeVan.GLOBAL.Model.COM.CPX.NotificationService.Notification_INOUT();
+                            List<zaldeVan.GLOBAL.Model.COM.CPX.NotificationService.Attachment_INOUT> listAttachment = new List<zaldeVan.GLOBAL.Model.COM.CPX.NotificationService.Attachment_INOUT>();
                             foreach (var documentEntry2 in resultOfGetSubmissionSetAndContents)
                             {
                                 if (documentEntry2.MimeType.Equals("text/xml"))
@@ -674,7 +674,7 @@ namespace zaldeVan.HIE.IHE.MSG
                                 }
                                 else
                                 {
-                                    NotificationService.Attachment_INOUT attachment = new NotificationService.Attachment_INOUT()
+                                    zaldeVan.GLOBAL.Model.COM.CPX.NotificationService.Attachment_INOUT attachment = new zaldeVan.GLOBAL.Model.COM.CPX.NotificationService.Attachment_INOUT()
                                     {
                                         entryUuid = documentEntry2.EntryUUID,
                                         repositoryUniqueId = documentEntry2.RepositoryID,

@@ -1237,7 +1237,7 @@ namespace zaldeVan.HIE.IHE.MSG
                 throw new ArgumentException("InvalidParameter: 'EndDate' format is 'yyyyMMdd'");
             }
 
-            if (obj.MedicalHistoryRequestModel.TypeCodes == null && obj.MedicalHistoryRequestModel.TypeCodes.Any() == false)
+            if (obj.MedicalHistoryRequestModel.TypeCodes == null || obj.MedicalHistoryRequestModel.TypeCodes.Any() == false)
             {
                 throw new ArgumentException("IsNullOrEmptyParameter: 'TypeCodes' array");
             }
@@ -1330,7 +1330,7 @@ namespace zaldeVan.HIE.IHE.MSG
                 throw new ArgumentException("InvalidParameter: 'EndDate' format is 'yyyyMMdd'");
             }
 
-            if (obj.SelfHealthCareInformationRequestModel.DocumentTypes == null && obj.SelfHealthCareInformationRequestModel.DocumentTypes.Any() == false)
+            if (obj.SelfHealthCareInformationRequestModel.DocumentTypes == null || obj.SelfHealthCareInformationRequestModel.DocumentTypes.Any() == false)
             {
                 throw new ArgumentException("IsNullOrEmptyParameter: 'DocumentTypes' array");
             }
@@ -1344,7 +1344,7 @@ namespace zaldeVan.HIE.IHE.MSG
                 }
             }
 
-            if (obj.SelfHealthCareInformationRequestModel.TypeCodes == null && obj.SelfHealthCareInformationRequestModel.TypeCodes.Any() == false)
+            if (obj.SelfHealthCareInformationRequestModel.TypeCodes == null || obj.SelfHealthCareInformationRequestModel.TypeCodes.Any() == false)
             {
                 throw new ArgumentException("IsNullOrEmptyParameter: 'TypeCodes' array");
             }
@@ -2003,6 +2003,127 @@ namespace zaldeVan.HIE.IHE.MSG
                 throw new ArgumentException("IsNullOrEmptyParameter: SectionType");
             }
             obj.SectionType = obj.SectionType.Trim();
+        }
+
+        #endregion
+
+        #region ImageStudy (IS)
+
+        /// <summary>
+        /// The IS requests carry the fields of their non-IS siblings, less the referral, HIRA and
+        /// RequestInstitutionOid fields, so the sibling's checks run on a sibling request built from
+        /// them; the values those checks trim are copied back.
+        /// </summary>
+        public static bool InputValidation_AddDocumentIS(AddDocumentISRequestObject obj, string URL_ProvideAndRegisterDocumentSetService, string URL_AddNotificationInfoService, bool useType_Xave = false) // useType_Xave = 첨부파일(XAVE) 타입 유무
+        {
+            if (obj == null)
+            {
+                throw new ArgumentException("IsNullObject: AddDocumentISRequestObject");
+            }
+
+            AddDocumentRequestObject doc = new AddDocumentRequestObject { CDAObjects = obj.CDAObjects, CDAXml = obj.CDAXml, MPIId = obj.MPIId, SourceId = obj.SourceId, Attachments = obj.Attachments, ReqInfo = obj.ReqInfo };
+            InputValidation_AddDocument(doc, URL_ProvideAndRegisterDocumentSetService, URL_AddNotificationInfoService, useType_Xave);
+            obj.MPIId = doc.MPIId;
+            obj.SourceId = doc.SourceId;
+            return true;
+        }
+
+        public static bool InputValidation_GetDocumentMetaInfoIS(GetDocumentMetaInfoISRequestObject obj, string URL_RegistryStoredQueryService)
+        {
+            if (obj == null)
+            {
+                throw new ArgumentException("IsNullObject: GetDocumentMetaInfoISRequestObject");
+            }
+
+            GetDocumentMetaInfoRequestObject req = new GetDocumentMetaInfoRequestObject { MPIId = obj.MPIId, CreationTimeFrom = obj.CreationTimeFrom, CreationTimeTo = obj.CreationTimeTo, ReqInfo = obj.ReqInfo };
+            InputValidation_GetDocumentMetaInfo(req, URL_RegistryStoredQueryService);
+            obj.MPIId = req.MPIId;
+            return true;
+        }
+
+        /// <summary>
+        /// GetDocumentIS sends no RequestInstitutionOid and no referral status, so it has GetAttachment's checks.
+        /// </summary>
+        public static bool InputValidation_GetDocumentIS(GetDocumentISRequestObject obj, string URL_RetrieveDocumentSetService)
+        {
+            return InputValidation_GetAttachmentIS(obj, URL_RetrieveDocumentSetService);
+        }
+
+        public static bool InputValidation_GetAttachmentIS(GetDocumentISRequestObject obj, string URL_RetrieveDocumentSetService)
+        {
+            if (obj == null)
+            {
+                throw new ArgumentException("IsNullObject: GetDocumentISRequestObject");
+            }
+
+            return InputValidation_GetAttachment(new GetDocumentRequestObject { RetrieveRequestObject = obj.RetrieveRequestObject, ReqInfo = obj.ReqInfo }, URL_RetrieveDocumentSetService);
+        }
+
+        /// <summary>
+        /// The KOS zip is fetched by KosUid and the MPIId's first component; without XAVE it is
+        /// written under DirectoryPath.
+        /// </summary>
+        public static bool InputValidation_GetImageStudy(GetImageStudyRequestObject obj, string URL_HimeServer, bool useType_Xave = false)
+        {
+            if (obj == null)
+            {
+                throw new ArgumentException("IsNullObject: GetImageStudyRequestObject");
+            }
+
+            if (String.IsNullOrEmpty(obj.KosUid))
+            {
+                throw new ArgumentException("IsNullOrEmptyParameter: KosUid");
+            }
+
+            if (String.IsNullOrEmpty(obj.MPIId))
+            {
+                throw new ArgumentException("IsNullOrEmptyParameter: MPIId");
+            }
+
+            // Trim
+            obj.MPIId = obj.MPIId.Trim();
+
+            // Format Check
+            string mpiId_reformat = String.Format("{0}{1}{2}", @"^[a-f0-9]{8}-[a-f0-9]{4}-[a-f0-9]{4}-[a-f0-9]{4}-[a-f0-9]{12}\^\^\^\&", MessagingBase.MPI_OID, @"\&ISO$");
+            if (!new Regex(mpiId_reformat).Match(obj.MPIId).Success)
+            {
+                throw new ArgumentException("InvalidParameter: MPIId");
+            }
+
+            if (useType_Xave == false && String.IsNullOrEmpty(obj.DirectoryPath))
+            {
+                throw new ArgumentException("IsNullOrEmptyParameter: DirectoryPath");
+            }
+
+            if (String.IsNullOrEmpty(URL_HimeServer))
+            {
+                throw new ArgumentException("IsNullOrEmptyParameter: URL_HimeServer");
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// The client certificate (.pfx or .p12) must be named, exist on this machine and come with its password.
+        /// </summary>
+        public static bool InputValidation_Cert(string senderCertPath, string senderCertPassword)
+        {
+            if (String.IsNullOrEmpty(senderCertPath))
+            {
+                throw new ArgumentException("IsNullOrEmptyParameter: senderCertPath");
+            }
+
+            if (File.Exists(senderCertPath) == false)
+            {
+                throw new ArgumentException("InvalidParameter: senderCertPath File does not exist.");
+            }
+
+            if (String.IsNullOrEmpty(senderCertPassword))
+            {
+                throw new ArgumentException("IsNullOrEmptyParameter: senderCertPassword");
+            }
+
+            return true;
         }
 
         #endregion

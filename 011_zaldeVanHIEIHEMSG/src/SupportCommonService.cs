@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using System.Reflection;
 using System.Web;
 using System.ServiceModel.Web;
-using zaldeVan.GLOBAL.Model.COM.CPX.GXPxService;
 using System.ServiceModel;
 using System.IO;
 using System.Xml.Serialization;
@@ -1918,7 +1917,7 @@ namespace zaldeVan.HIE.IHE.MSG
             {
                 InputValidation.InputValidation_GetPACSInfo(ReqModelGetPACSInfo);
 
-                RadiologyExtractUtil radiologyExtractUtil = new RadiologyExtractUtil();
+                XDSb.RadiologyExtractUtil radiologyExtractUtil = new XDSb.RadiologyExtractUtil();
                 this.RespModelGetPACSInfo = radiologyExtractUtil.GetPACSInfo(ReqModelGetPACSInfo).ToArray();
 
                 ReqModelGetPACSInfo = new GetPACSInfoRequestObject();

@@ -52,7 +52,7 @@ namespace zaldeVan.HIE.IHE.MSG.PIXv3.Extractor
             XmlNode nodFault = tmpDoc.SelectSingleNode("//*[local-name()='Fault']");
             if (nodFault != null)
             {
-                throw new Exception(string.Format("{0}: {1}", "ITI-45 Response message is Fault", nodFault.OuterXml));
+                throw new Exception(string.Format("{0}: {1}", "ITI-44 Response message is Fault", nodFault.OuterXml));
             }
 
             PIXFeedResSchema = XmlSerializer<MCCI_IN000002UV01>.Deserialize(inputXml);

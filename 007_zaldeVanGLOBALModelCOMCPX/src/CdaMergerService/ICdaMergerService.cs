@@ -13,9 +13,9 @@ namespace zaldeVan.GLOBAL.Model.COM.CPX.CdaMergerService {
         zaldeVan.GLOBAL.Model.COM.CPX.CdaMergerService.SelfHealthCareInformationResponseModel DoWork4(zaldeVan.GLOBAL.Model.COM.CPX.CdaMergerService.SelfHealthCareInformationRequestModel obj);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICdaMergerService/DoWork", ReplyAction="http://tempuri.org/ICdaMergerService/DoWorkResponse")]
-        void DoWork(zaldeVan.GLOBAL.Model.CDA.CUS.CdaMergeRequestModel obj);
+        void DoWork(zaldeVan.GLOBAL.Model.COM.CPX.CdaMergerService.CdaMergeRequestModel obj);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICdaMergerService/DoWork5", ReplyAction="http://tempuri.org/ICdaMergerService/DoWork5Response")]
-        void DoWork5(zaldeVan.GLOBAL.Model.CDA.CUS.CdaMergeResponseModel obj);
+        void DoWork5(zaldeVan.GLOBAL.Model.COM.CPX.CdaMergerService.CdaMergeResponseModel obj);
     }
 }

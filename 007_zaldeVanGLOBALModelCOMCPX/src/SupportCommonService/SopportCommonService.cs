@@ -30,10 +30,10 @@ namespace zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService {
         zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService.SMSMessageModel GetMsgModel();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IModelService/GetReasonEmergencyQueryModel", ReplyAction="http://tempuri.org/IModelService/GetReasonEmergencyQueryModelResponse")]
-        zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService.ReasonEmergencyQueryModel GetReasonEmergencyQueryModel();
+        zaldeVan.GLOBAL.Model.COM.CPX.EmergencyHIESupportService.ReasonEmergencyQueryModel GetReasonEmergencyQueryModel();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IModelService/GetReasonEmergencyQueryParam", ReplyAction="http://tempuri.org/IModelService/GetReasonEmergencyQueryParamResponse")]
-        zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService.ReasonEmergencyQueryParam GetReasonEmergencyQueryParam();
+        zaldeVan.GLOBAL.Model.COM.CPX.EmergencyHIESupportService.ReasonEmergencyQueryParam GetReasonEmergencyQueryParam();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IModelService/GetUserAuthModel", ReplyAction="http://tempuri.org/IModelService/GetUserAuthModelResponse")]
         zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService.UserAuth GetUserAuthModel();
@@ -360,11 +360,11 @@ namespace zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService {
             return base.Channel.GetMsgModel();
         }
         
-        public zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService.ReasonEmergencyQueryModel GetReasonEmergencyQueryModel() {
+        public zaldeVan.GLOBAL.Model.COM.CPX.EmergencyHIESupportService.ReasonEmergencyQueryModel GetReasonEmergencyQueryModel() {
             return base.Channel.GetReasonEmergencyQueryModel();
         }
         
-        public zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService.ReasonEmergencyQueryParam GetReasonEmergencyQueryParam() {
+        public zaldeVan.GLOBAL.Model.COM.CPX.EmergencyHIESupportService.ReasonEmergencyQueryParam GetReasonEmergencyQueryParam() {
             return base.Channel.GetReasonEmergencyQueryParam();
         }
         

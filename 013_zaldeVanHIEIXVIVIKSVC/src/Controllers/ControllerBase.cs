@@ -82,7 +82,7 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
             bool result = false;
             try
             {
-                if (!Convert.ToBoolean(SupportCommonLogEnable) && serviceName == "SupportCommon") return false;
+                if (!Convert.ToBoolean(SupportCommonLogEnable) && serviceName == "SupportCommonService") return false;
                 if (!Convert.ToBoolean(TransLogSvcEnable)) return false;
 
                 TransLogString<T, string>(TRST_ID, operationName, 1, null, serviceName, HttpContext.Current.Request.UserHostAddress, DateTime.Now, reqObj, null, null, null, null);
@@ -110,7 +110,7 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
             bool result = false;
             try
             {
-                if (!Convert.ToBoolean(SupportCommonLogEnable) && serviceName == "SupportCommon") return false;
+                if (!Convert.ToBoolean(SupportCommonLogEnable) && serviceName == "SupportCommonService") return false;
                 if (!Convert.ToBoolean(TransLogSvcEnable)) return false;
 
 

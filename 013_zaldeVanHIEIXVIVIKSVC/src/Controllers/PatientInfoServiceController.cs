@@ -93,22 +93,22 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
                 // object.
                 if (null == obj)
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: strRawRequest));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: strRawRequest));
                 }
                 else
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: obj));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: obj));
                 }
             }
             catch (Exception ex)
             {
                 if (null == obj)
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: strRawRequest));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: strRawRequest));
                 }
                 else
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: obj));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: obj));
                 }
             }
             // Reached only on success; every failure path throws an HttpResponseException.
@@ -146,22 +146,22 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
             {
                 if (null == obj)
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: strRawRequest));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: strRawRequest));
                 }
                 else
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: obj));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: obj));
                 }
             }
             catch (Exception ex)
             {
                 if (null == obj)
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: strRawRequest));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: strRawRequest));
                 }
                 else
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: obj));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: obj));
                 }
             }
 
@@ -199,22 +199,22 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
             {
                 if (null == obj)
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: strRawRequest));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: strRawRequest));
                 }
                 else
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: obj));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: obj));
                 }
             }
             catch (Exception ex)
             {
                 if (null == obj)
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: strRawRequest));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: strRawRequest));
                 }
                 else
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: obj));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: obj));
                 }
             }
 
@@ -252,22 +252,22 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
             {
                 if (null == obj)
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: strRawRequest));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: strRawRequest));
                 }
                 else
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: obj));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: obj));
                 }
             }
             catch (Exception ex)
             {
                 if (null == obj)
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: strRawRequest));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: strRawRequest));
                 }
                 else
                 {
-                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, _RequestObject: obj));
+                    throw new HttpResponseException(Controllers.ControllerBase.ExceptionHandling(ex, true, strTransactionID, methodBase.ReflectedType.Name.Replace("Controller", ""), methodBase.Name, obj: obj));
                 }
             }
             return strReturn;

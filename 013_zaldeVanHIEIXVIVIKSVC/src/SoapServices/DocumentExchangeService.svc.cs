@@ -1,11 +1,9 @@
 using zaldeVan.GLOBAL.Model.CDA.CUS;
 using zaldeVan.GLOBAL.Model.COM.CPX;
 using zaldeVan.HIE.IXVIVIK.BIZ.OperationLogic;
-using IHE.XDS;
 using System;
 using System.ServiceModel;
 using zaldeVan.HIE.IXVIVIK.SVC.Controllers;
-using XAVEBTSSVC;
 using System.Reflection;
 using System.Web.Http;
 

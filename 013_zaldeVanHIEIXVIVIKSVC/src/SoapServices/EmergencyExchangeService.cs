@@ -1,6 +1,5 @@
 using System;
 using zaldeVan.GLOBAL.Model.COM.CPX;
-using zaldeVan.HIE.IXVIVIK.BIZ.DAC;
 using zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService;
 using System.ServiceModel;
 using System.Reflection;

@@ -4,7 +4,6 @@ using System.Reflection;
 using zaldeVan.HIE.IXVIVIK.SVC.Controllers;
 using zaldeVan.GLOBAL.Model.COM.CPX;
 using zaldeVan.GLOBAL.Model.COM.CPX.InterfaceModel;
-using zaldeVan.HIE.IXVIVIK.SVC.Resources;
 using zaldeVan.HIE.IXVIVIK.BIZ.OperationLogic;
 using System.ServiceModel;
 

@@ -3,7 +3,6 @@ using System.Web.Http;
 using System.Reflection;
 using zaldeVan.HIE.IXVIVIK.SVC.Controllers;
 using zaldeVan.GLOBAL.Model.COM.CPX;
-using zaldeVan.HIE.IXVIVIK.SVC.Resources;
 using zaldeVan.HIE.IXVIVIK.BIZ.OperationLogic;
 using System.ServiceModel;
 

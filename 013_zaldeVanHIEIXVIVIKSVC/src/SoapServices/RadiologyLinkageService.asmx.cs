@@ -1,5 +1,4 @@
 using zaldeVan.GLOBAL.Model.COM.CPX.RadiologyLinkageService;
-using zaldeVan.HIE.IXVIVIK.BIZ.SvcBiz;
 using System.ServiceModel;
 
 namespace zaldeVan.HIE.IXVIVIK.SVC.SoapServices

@@ -1,7 +1,6 @@
 using zaldeVan.GLOBAL.Model.COM.CPX;
 using zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService;
 using zaldeVan.GLOBAL.Model.COM.CPX.SupportEndpointService;
-using zaldeVan.HIE.IXVIVIK.BIZ.SvcBiz;
 using System.ServiceModel;
 
 namespace zaldeVan.HIE.IXVIVIK.SVC.SoapServices

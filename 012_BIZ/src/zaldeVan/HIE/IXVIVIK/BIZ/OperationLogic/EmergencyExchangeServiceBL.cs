@@ -136,7 +136,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.OperationLogic
 
             // SEND REQUEST
             return RESTCall.RESTGetCall<EgytListInfoInqireResponseModel>(reqUrl, Config.SenderCertPath, Config.SenderCertPassword,
-                                                                        TRST_ID: TRST_ID, compress: true, compressIsZip: false, decompressIsZip: false);
+                                                                        TRST_ID: TRST_ID, remoteCertificateChainErrors: true, remoteCertificateNameMismatch: false, remoteCertificateNotAvailable: false);
         }
     }
 }

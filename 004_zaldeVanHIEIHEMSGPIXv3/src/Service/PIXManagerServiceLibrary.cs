@@ -11,8 +11,9 @@ using System.ServiceModel.Dispatcher;
 using System.Runtime.Serialization.Json;
 
 using System.Security.Cryptography;
+using zaldeVan.HIE.IHE.MSG.XDSb.Service;
 
-namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
+namespace zaldeVan.HIE.IHE.MSG.PIXv3.Service
 {
     /// <summary>
     /// Sends PIX messages to a manager service over SOAP 1.2 with WS-Addressing, using
