@@ -7,7 +7,6 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
     /// as CDA R2 and CdaExtractorLibrary.ExtractCDA reads back. Dates are text (yyyyMMdd,
     /// yyyyMMddHHmm or yyyyMMddHHmmss), codes are text.
     /// </summary>
-    [Serializable]
     public class CDAObject
     {
         public DocumentInformationObject DocumentInformation { get; set; }
@@ -44,7 +43,6 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
     }
 
     /// <summary>DocumentType is the document type OID (1.2.410.100110.40.2.x).</summary>
-    [Serializable]
     public class DocumentInformationObject
     {
         public string DocumentType { get; set; }
@@ -52,40 +50,34 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
         public string Title { get; set; }
     }
 
-    [Serializable]
     public class AuthorObject
     {
         public string DepartmentCode { get; set; }
     }
 
-    [Serializable]
     public class CustodianObject
     {
         public string Id { get; set; }
         public string Name { get; set; }
     }
 
-    [Serializable]
     public class InformationRecipientObject
     {
         public string Id { get; set; }
         public string DepartmentCode { get; set; }
     }
 
-    [Serializable]
     public class PatientObject
     {
         public string LocalId { get; set; }
         public string DateOfBirth { get; set; }
     }
 
-    [Serializable]
     public class ConsentObject
     {
         public string ConsentTime { get; set; }
     }
 
-    [Serializable]
     public class WithdrawalObject
     {
         public PrivacyPolicyType PolicyType { get; set; }
@@ -93,7 +85,6 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
         public string WithdrawalDate { get; set; }
     }
 
-    [Serializable]
     public class ProblemObject
     {
         public string ProblemName { get; set; }
@@ -102,7 +93,6 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
         public string StartDate { get; set; }
     }
 
-    [Serializable]
     public class MedicationObject
     {
         public string MajorComponentCode { get; set; }
@@ -117,7 +107,6 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
     /// <summary>Extension is the test kind: Specimen, Pathology, Radiology, Functional or None.
     /// ResultValue and the PACS viewer link (WebPacsBaseURL, AccessionNumber, KosUid) fill the
     /// lab table row that RadiologyExtractUtil reads.</summary>
-    [Serializable]
     public class LaboratoryTestObject
     {
         public string EntryName { get; set; }
@@ -132,14 +121,12 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
         public string KosUid { get; set; }
     }
 
-    [Serializable]
     public class AllergyObject
     {
         public string Allergy { get; set; }
         public string StartDate { get; set; }
     }
 
-    [Serializable]
     public class ProcedureObject
     {
         public string Date { get; set; }
@@ -147,20 +134,17 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
         public string FirstAidTime { get; set; }
     }
 
-    [Serializable]
     public class PlanOfTreatmentObject
     {
         public string PlannedDate { get; set; }
     }
 
-    [Serializable]
     public class ImmunizationObject
     {
         public string Date { get; set; }
     }
 
     /// <summary>DistinctionString is PreProcedure or PostProcedure (before or after emergency care).</summary>
-    [Serializable]
     public class VitalSignsObject
     {
         public string Date { get; set; }
@@ -168,7 +152,6 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
         public string DistinctionString { get; set; }
     }
 
-    [Serializable]
     public class InfectionObject
     {
         public string OnsetDate { get; set; }
@@ -176,14 +159,12 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
         public string ReportedDate { get; set; }
     }
 
-    [Serializable]
     public class ImageReadingObject
     {
         public string PerformDate { get; set; }
         public string ReadingDate { get; set; }
     }
 
-    [Serializable]
     public class ReferralTransferInformationObject
     {
         public string ReferralCurrentStatus { get; set; }
@@ -194,7 +175,6 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
         public string TransferNonClinicalReason { get; set; }
     }
 
-    [Serializable]
     public class AssessmentObject
     {
         public string Assessment { get; set; }
@@ -202,13 +182,11 @@ namespace zaldeVan.GLOBAL.Model.CDA.CUS
 
     /// <summary>Other measurements. A blood sugar reading is written as a specimen test whose codes
     /// come from the code-table row the caller passes (D3021 / ELDERICT / Glucose).</summary>
-    [Serializable]
     public class ETCObject
     {
         public BloodSugarObject[] BloodSugar { get; set; }
     }
 
-    [Serializable]
     public class BloodSugarObject
     {
         public string Date { get; set; }

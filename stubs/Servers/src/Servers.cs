@@ -35,6 +35,18 @@ public static class Servers
     {
         Stub.Http(44312, "/TransLogService.svc", TransLog.Handle),   // Endpoint_TransLog
         Stub.Tls(44313, AuditRepository.Serve),                      // AUDIT_ARREndpoint
+        Stub.Http(44310, "/RegistryStoredQueryService", Xds.Documents.Handle),            // Endpoint_RegistrySQSVC (ITI-18)
+        Stub.Http(44310, "/UpdateDocumentSetService", Xds.Documents.Handle),              // Endpoint_RegistryUpdateSVC (ITI-57)
+        Stub.Http(44310, "/ProvideAndRegisterDocumentSetService", Xds.Documents.Handle),  // Endpoint_RepositoryPnRSVC (ITI-41)
+        Stub.Http(44310, "/RetrieveDocumentSetService", Xds.Documents.Handle),            // Endpoint_RepositoryRetSVC (ITI-43)
+        Stub.Http(44310, "/RegistryStoredQueryConsentService", Xds.Consent.Handle),       // Endpoint_ConsentRegistrySQSVC
+        Stub.Http(44310, "/ProvideAndRegisterConsentService", Xds.Consent.Handle),        // Endpoint_ConsentRepositoryPnRSVC
+        Stub.Http(44310, "/RetrieveConsentService", Xds.Consent.Handle),                  // Endpoint_ConsentRepositoryRetSVC
+        Stub.Http(44310, "/PIXManagerService", PixManager.Handle),   // Endpoint_GW_DomainPort + Endpoint_PIXManagerSVC
+        Stub.Http(44310, "/api/SupportCommon", SupportCommon.Handle),            // Endpoint_SupportCommonSVC (and the PACS viewer token)
+        Stub.Http(44310, "/api/GetGatewayEndpoint", SupportCommon.Handle),       // GatewayEndpoint.xml reqHostUrl
+        Stub.Http(44310, "/apisim/GetGatewayEndpoint", SupportCommon.Handle),    // the same, as asked from a site port not ending in 1
+        Stub.Http(44310, "/api/RadiologyLinkage/", RadiologyLinkage.Handle),     // Endpoint_RadiologyLinkageSVC
     };
 
     public const string CertPath = "/etc/hie-test/localhost.pfx", CertPassword = "hie-test"; // made by stubs/certs.sh

@@ -403,8 +403,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
 
         public RegistryObjectListType SetSubmitObjectsRequest()
         {
-            // Every object list is filled from here. When a folder is created, or an entry is
-            // added to an existing folder, creataFolder clears objectRefTypeList and
+            // Every object list is filled from here. When an entry is added to an existing
+            // folder, creataFolder clears objectRefTypeList and
             // extrinsicObjectTypeList first, so those two lists may be empty by the time they are
             // copied below.
             this.CreateMetaData();
@@ -530,10 +530,6 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
             {
                 if (this.createFolderCodeList.Count > 0 && this.selectedNewFolderList.Count < 1)
                 {
-                    // Clearing these lists in the create-folder branch drops the document entries
-                    // already built, so entry counts and byte pairing further on follow that.
-                    this.objectRefTypeList.Clear();
-                    this.extrinsicObjectTypeList.Clear();
                     this.CreateRegistryObjectFolder();
                     this.CreateSubFolderClassificationList();
                     this.CreateFolderAssociation();
@@ -561,11 +557,12 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
         public void CreateFolderAssociation()
         {
             AssociationType1 associationType = new AssociationType1();
+            string submissionSetId = this.registryPackageTypeList.Last().id;
             if (this.existDocumentUUID == null)
             {
                 if (this.createFolderCodeList.Count > 0 && this.selectedNewFolderList.Count < 1)
                 {
-                    associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, Vocabulary.ASSOCIATION_SUBMISSIONSET, Vocabulary.ASSOCIATION_FOLDER);
+                    associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, submissionSetId, Vocabulary.ASSOCIATION_FOLDER);
                     this.associationTypeList.Add(associationType);
                 }
                 else if (this.selectedNewFolderList.Count > 0 && this.existingSelectedFolderList.Count < 1)
@@ -573,11 +570,11 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                     // The id made here is used both as an association's id and as the target of
                     // another association in this branch.
                     var folderuuid = getUUID();
-                    associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, Vocabulary.ASSOCIATION_SUBMISSIONSET, Vocabulary.ASSOCIATION_FOLDER);
+                    associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, submissionSetId, Vocabulary.ASSOCIATION_FOLDER);
                     this.associationTypeList.Add(associationType);
                     associationType = this.CreateAssociationType(folderuuid, Vocabulary.ASSOCIATION_HASMEMBER, Vocabulary.ASSOCIATION_FOLDER, this.documentEntry.DocumentID);
                     this.associationTypeList.Add(associationType);
-                    associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, Vocabulary.ASSOCIATION_SUBMISSIONSET, folderuuid);
+                    associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, submissionSetId, folderuuid);
                     this.associationTypeList.Add(associationType);
                 }
                 else if (this.existingSelectedFolderList.Count > 0)
@@ -594,11 +591,11 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                 // The existing document is linked to the folder given in folderassociation.
                 // folderassociation has to be set whenever existDocumentUUID is set.
                 var folderuuid = getUUID();
-                associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, this.folderassociation, this.existDocumentUUID);
+                associationType = this.CreateAssociationType(folderuuid, Vocabulary.ASSOCIATION_HASMEMBER, this.folderassociation, this.existDocumentUUID);
                 this.associationTypeList.Add(associationType);
-                associationType = this.CreateAssociationType(folderuuid, Vocabulary.ASSOCIATION_HASMEMBER, Vocabulary.ASSOCIATION_SUBMISSIONSET, folderuuid);
+                associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, submissionSetId, folderuuid);
                 this.associationTypeList.Add(associationType);
-                associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, Vocabulary.ASSOCIATION_SUBMISSIONSET, folderuuid);
+                associationType = this.CreateAssociationType(getUUID(), Vocabulary.ASSOCIATION_HASMEMBER, submissionSetId, folderuuid);
                 this.associationTypeList.Add(associationType);
             }
         }
@@ -832,9 +829,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
             this.extrinsicSlotTypeList.Clear();
             // CreationTime.Substring(0, 14) throws when CreationTime is null or shorter than 14
             // characters, so CreationTime is required even though the stop time below checks it
-            // for null. The 14 characters are used as a DateTime.Now format string, not as a
-            // value.
-            SlotType1 creationTimeSlot = this.SetSlotType(Vocabulary.SLOT_NAME_CREATIONTIME, new string[] { DateTime.Now.ToString(this.metaInfodata.CreationTime.Substring(0, 14)) });
+            // for null.
+            SlotType1 creationTimeSlot = this.SetSlotType(Vocabulary.SLOT_NAME_CREATIONTIME, new string[] { this.metaInfodata.CreationTime.Substring(0, 14) });
             SlotType1 languageCode = this.SetSlotType(Vocabulary.SLOT_NAME_LANGUAGECODE, new string[] { this.metaInfodata.LanguageCode });
             // Start and stop time are both the first 14 characters of CreationTime, e.g.
             // "20240101120000".
@@ -946,7 +942,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
         private List<SlotType1> CreateExtrinsicSlotTypeListAttach()
         {
             this.extrinsicSlotTypeList.Clear();
-            SlotType1 creationTimeSlot = this.SetSlotType(Vocabulary.SLOT_NAME_CREATIONTIME, new string[] { DateTime.Now.ToString(this.metaInfodata.CreationTime.Substring(0, 14)) });
+            SlotType1 creationTimeSlot = this.SetSlotType(Vocabulary.SLOT_NAME_CREATIONTIME, new string[] { this.metaInfodata.CreationTime.Substring(0, 14) });
             SlotType1 languageCode = this.SetSlotType(Vocabulary.SLOT_NAME_LANGUAGECODE, new string[] { this.metaInfodata.LanguageCode });
             // The null checks on CreationTime here come too late: the creation time line above has
             // already called Substring on it.

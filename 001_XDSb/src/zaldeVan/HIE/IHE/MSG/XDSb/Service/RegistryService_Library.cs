@@ -149,7 +149,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
                 if (!string.IsNullOrEmpty(TRST_ID))
                 {
                     MessageHeader<string> header = new MessageHeader<string>(TRST_ID);
-                    System.ServiceModel.Channels.MessageHeader untyped = header.GetUntypedHeader("TRST_ID", "http://www.hie-header.example");
+                    System.ServiceModel.Channels.MessageHeader untyped = header.GetUntypedHeader("TRST_ID", "http://www.vendor.example");
                     OperationContext.Current.OutgoingMessageHeaders.Add(untyped);
                 }
                 // The channel is disposed when the call returns, but the response message is still
@@ -208,7 +208,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
                 if (!string.IsNullOrEmpty(TRST_ID))
                 {
                     MessageHeader<string> header = new MessageHeader<string>(TRST_ID);
-                    System.ServiceModel.Channels.MessageHeader untyped = header.GetUntypedHeader("TRST_ID", "http://www.hie-header.example");
+                    System.ServiceModel.Channels.MessageHeader untyped = header.GetUntypedHeader("TRST_ID", "http://www.vendor.example");
                     OperationContext.Current.OutgoingMessageHeaders.Add(untyped);
                 }
 
@@ -261,7 +261,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
                 if (!string.IsNullOrEmpty(TRST_ID))
                 {
                     MessageHeader<string> header = new MessageHeader<string>(TRST_ID);
-                    System.ServiceModel.Channels.MessageHeader untyped = header.GetUntypedHeader("TRST_ID", "http://www.hie-header.example");
+                    System.ServiceModel.Channels.MessageHeader untyped = header.GetUntypedHeader("TRST_ID", "http://www.vendor.example");
                     OperationContext.Current.OutgoingMessageHeaders.Add(untyped);
                 }
                 using(channel as IDisposable){
