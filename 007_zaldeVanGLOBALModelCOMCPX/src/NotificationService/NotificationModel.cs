@@ -5,7 +5,9 @@ namespace zaldeVan.GLOBAL.Model.COM.CPX.NotificationService {
     
     [System.Runtime.Serialization.DataContractAttribute(Name="Attachment_INOUT", Namespace="http://schemas.datacontract.org/2004/07/zaldeVan.IHE.ITI.DSUB.Puller.SVC.Models")]
     [System.SerializableAttribute()]
-    public class Attachment_INOUT {
+    public class Attachment_INOUT : System.Runtime.Serialization.IExtensibleDataObject {
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string entryUuid { get; set; }
@@ -31,7 +33,9 @@ namespace zaldeVan.GLOBAL.Model.COM.CPX.NotificationService {
     
     [System.Runtime.Serialization.DataContractAttribute(Name="ReferralStatus", Namespace="http://schemas.datacontract.org/2004/07/zaldeVan.IHE.ITI.DSUB.Puller.SVC.Models")]
     [System.SerializableAttribute()]
-    public class ReferralStatus {
+    public class ReferralStatus : System.Runtime.Serialization.IExtensibleDataObject {
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string ReferralDocumentUniqueId { get; set; }
