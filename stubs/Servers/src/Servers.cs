@@ -47,6 +47,12 @@ public static class Servers
         Stub.Http(44310, "/api/GetGatewayEndpoint", SupportCommon.Handle),       // GatewayEndpoint.xml reqHostUrl
         Stub.Http(44310, "/apisim/GetGatewayEndpoint", SupportCommon.Handle),    // the same, as asked from a site port not ending in 1
         Stub.Http(44310, "/api/RadiologyLinkage/", RadiologyLinkage.Handle),     // Endpoint_RadiologyLinkageSVC
+        Stub.Http(44310, "/RegisterService/Register", Puller.Handle),                 // Endpoint_RegisterSVC (AddNotificationInfo)
+        Stub.Http(44310, "/PullerService/Puller", Puller.Handle),                     // Endpoint_PullerSVC
+        Stub.Http(44310, "/ReferralStatusService/ReferralStatus", Puller.Handle),     // Endpoint_ReferralStatusSVC
+        Stub.Http(44310, "/api/CdaMergerService", CdaMerger.Handle),                  // Endpoint_CdaMergerSVC
+        Stub.Http(44310, "/api/EmergencyHIESupport", CdaMerger.Handle),               // Endpoint_EmergencyHIESupportSVC
+        Stub.Http(44311, "/dcm/kos/", Irm.Handle),                                    // Endpoint_IRM_DomainPortSVC's host (image study zip)
     };
 
     public const string CertPath = "/etc/hie-test/localhost.pfx", CertPassword = "hie-test"; // made by stubs/certs.sh

@@ -1,0 +1,121 @@
+using System.Linq;
+using System.Net;
+using System.ServiceModel;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using zaldeVan.GLOBAL.Model.CDA.CUS;
+using zaldeVan.GLOBAL.Model.COM.CPX;
+using zaldeVan.HIE.IXVIVIK.SVC;
+using zaldeVan.HIE.IXVIVIK.SVC.SoapServices;
+
+namespace zaldeVan.Tests.Site
+{
+    // The jobs the site answers without an outside server, through its own Web API route and controllers.
+    public class DocumentJobsTests
+    {
+        static async Task<HttpResponseMessage> Post(string scheme, string path, object body)
+        {
+            var config = new HttpConfiguration();
+            WebApiConfig.Register(config);
+            using (var client = new HttpClient(new HttpServer(config)))
+            {
+                var content = new StringContent(JsonConvert.SerializeObject(body), System.Text.Encoding.UTF8, "application/json");
+                var response = await client.PostAsync(scheme + "://localhost/api/xave/" + path, content);
+                await response.Content.LoadIntoBufferAsync();
+                return response;
+            }
+        }
+
+        static async Task<JToken> PostJson(string path, object body)
+        {
+            var response = await Post("https", path, body);
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            return JToken.Parse(await response.Content.ReadAsStringAsync());
+        }
+
+        // A referral note with a radiology test that has a PACS viewer link.
+        static CDAObject Referral(string departmentCode = "0100")
+        {
+            return new CDAObject
+            {
+                DocumentInformation = new DocumentInformationObject { DocumentType = "1.2.410.100110.40.2.1.1", RequestNumber = "3111000024011500001", Title = "진료의뢰서" },
+                Author = new AuthorObject { DepartmentCode = departmentCode },
+                Custodian = new CustodianObject { Id = "31110000", Name = "서울병원" },
+                InformationRecipient = new[] { new InformationRecipientObject { Id = "11101318.0100", DepartmentCode = "0200" } },
+                Patient = new PatientObject { LocalId = "EZ001", DateOfBirth = "19800101" },
+                Problems = new[] { new ProblemObject { ProblemCode = "N18.9", ProblemName = "Chronic kidney disease", ProblemName_KOR = "만성 신장병", StartDate = "20240110" } },
+                LaboratoryTests = new[] { new LaboratoryTestObject { EntryCode = "R2010", EntryName = "Chest", Extension = "Radiology", TestCode = "CXR01", TestName = "Chest PA",
+                    Date = "202401101100", ResultValue = "normal", WebPacsBaseURL = "https://localhost/viewer", AccessionNumber = "ACC1", KosUid = "1.2.3.4" } },
+                PlanOfTreatment = new PlanOfTreatmentObject { PlannedDate = "202401201030" },
+                ReasonForReferral = "정밀검사"
+            };
+        }
+
+        static async Task<string> GenerateCda(CDAObject cda)
+        {
+            return (string)(await PostJson("DocumentExchangeService/GenerateCDA", new { CDAObject = cda }))["Document"];
+        }
+
+        [Fact]
+        public async Task GenerateCDA_AnswersTheClinicalDocument()
+        {
+            var root = System.Xml.Linq.XElement.Parse(await GenerateCda(Referral()));
+            Assert.Equal("{urn:hl7-org:v3}ClinicalDocument", root.Name.ToString());
+            Assert.Contains("Chest PA", root.Value);
+        }
+
+        [Theory]
+        [InlineData("0100", "0", null)]
+        [InlineData("01A0", "1", "진료의 진료과 코드는 숫자 이어야 합니다.")]
+        public async Task ValidateCDA_AnswersResultAndRuleMessages(string departmentCode, string result, string message)
+        {
+            var cdaXml = await GenerateCda(Referral(departmentCode));
+            var validated = (await PostJson("DocumentExchangeService/ValidateCDA", new { CDAXml = cdaXml }))["ValidatedCDAResult"];
+            Assert.Equal(result, (string)validated["Result"]);
+            Assert.Equal(message, (string)validated.SelectToken("ErrorMessages[0].ErrorMessage"));
+        }
+
+        [Fact]
+        public async Task GetPACSInfo_AnswersTheViewerLinksOfTheDocument()
+        {
+            var cdaXml = await GenerateCda(Referral());
+            var row = (await PostJson("SupportCommonService/GetPACSInfo", new { cdaXml })).Single();
+            Assert.Equal(new[] { "Radiology", "Chest PA", "https://localhost/viewer", "ACC1", "1.2.3.4" },
+                new[] { "labType", "testName", "webPacsBaseURL", "accessionNumber", "kosUid" }.Select(k => (string)row[k]));
+        }
+
+        // The same jobs through the SOAP services' contracts (the site serves them as DocumentExchangeService.svc and
+        // SupportCommonService.svc; here on a service host of their own).
+        [Fact]
+        public void SoapServices_GenerateValidateAndGetPACSInfo()
+        {
+            var address = "http://localhost:" + (44700 + System.Diagnostics.Process.GetCurrentProcess().Id % 100) + "/";
+            using (var documents = new ServiceHost(typeof(DocumentExchangeService), new System.Uri(address + "DocumentExchangeService.svc")))
+            using (var support = new ServiceHost(typeof(SupportCommonService), new System.Uri(address + "SupportCommonService.svc")))
+            {
+                var binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
+                documents.AddServiceEndpoint(typeof(IDocumentExchangeService), binding, "");
+                support.AddServiceEndpoint(typeof(ISupportCommonService), binding, "");
+                documents.Open();
+                support.Open();
+                var exchange = ChannelFactory<IDocumentExchangeService>.CreateChannel(binding, new EndpointAddress(address + "DocumentExchangeService.svc"));
+                var cdaXml = exchange.GenerateCDA(new GenerateCDARequestObject { CDAObject = Referral() }).Document;
+                Assert.Equal("0", exchange.ValidateCDA(new ValidateCDARequestObject { CDAXml = cdaXml }).ValidatedCDAResult.Result);
+                var pacs = ChannelFactory<ISupportCommonService>.CreateChannel(binding, new EndpointAddress(address + "SupportCommonService.svc"))
+                    .GetPACSInfo(new GetPACSInfoRequestObject { cdaXml = cdaXml });
+                Assert.Equal("1.2.3.4", pacs.Single().kosUid);
+            }
+        }
+
+        [Fact]
+        public async Task PlainHttp_IsRefusedByRequireHttps()
+        {
+            var response = await Post("http", "DocumentExchangeService/ValidateCDA", new { CDAXml = "<x/>" });
+            Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
+        }
+    }
+}
