@@ -56,10 +56,19 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             if (obj is string)
                 return obj as string;
 
-            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
+            var sb = new StringBuilder();
+            System.Xml.Serialization.XmlSerializer serializer;
+            try { serializer = new System.Xml.Serialization.XmlSerializer(typeof(T)); }
+            catch (System.InvalidOperationException)
+            {
+                // A type XmlSerializer cannot take (a data contract with a dictionary member, as the radiology
+                // linkage models) is logged in its data contract form rather than failing the log.
+                using (var writer = XmlWriter.Create(sb, new XmlWriterSettings { OmitXmlDeclaration = true, Indent = true }))
+                    new System.Runtime.Serialization.DataContractSerializer(typeof(T)).WriteObject(writer, obj);
+                return sb.ToString();
+            }
             var ns = new XmlSerializerNamespaces();
             ns.Add(string.Empty, string.Empty);
-            var sb = new StringBuilder();
             using (var writer = XmlWriter.Create(sb, new XmlWriterSettings { OmitXmlDeclaration = true, Indent = true }))
             {
                 serializer.Serialize(writer, obj, ns);
