@@ -6,6 +6,7 @@
 # 44310, IRM 44311, TransLog 44312, audit record repository (syslog over TLS) 44313 (013's Web.config points there).
 set -e
 cd "$(dirname "$0")/.."
+export MONO_IOMAP=all  # the code's paths with backslashes (GatewayEndpoint\\GatewayEndpoint.xml, TestData\\...) as they are
 bash stubs/certs.sh
 SITE=013_zaldeVanHIEIXVIVIKSVC
 dotnet build -nologo -v q $SITE/$SITE.csproj

@@ -112,6 +112,14 @@ namespace zaldeVan.Tests.Stubs
             Assert.Equal(mpi, RadiologyLinkageServiceBL.GetPatientIdMapping("?C_PT_NO=PT-" + mpi).C_MPI);
         }
 
+        // The site logs each radiology linkage call (ControllerBase.TransLogStringAsync on a pool thread): the models'
+        // dictionary member, which XmlSerializer refuses, is logged in the data contract form instead of ending the site.
+        [Fact]
+        public void RadiologyLinkageLog_IsWrittenInTheDataContractForm()
+        {
+            Assert.Contains("<C_MPI>MPI-1</C_MPI>", GLOBAL.COM.UTIL.XmlSerializer<RadiologyLinkage_INOUT[]>.ObjectToXmlString(new[] { new RadiologyLinkage_INOUT { C_MPI = "MPI-1" } }));
+        }
+
         [Fact]
         public void EmergencyRoomList_PagesTheRoomsOfTheArea()
         {

@@ -34,9 +34,8 @@ public static class RadiologyLinkage
                     if (added.Length == 0) throw new ArgumentException("IsNullOrEmptyParameter: RadiologyLinkage list");
                     foreach (XElement r in added)
                     {
-                        if (string.IsNullOrEmpty((string)r.Element("C_INSERTD"))) r.SetElementValue("C_INSERTD", now);
-                        if (string.IsNullOrEmpty((string)r.Element("C_TR_YN"))) r.SetElementValue("C_TR_YN", "N");
-                        foreach (XElement f in r.Elements().Where(f => LinkageFields.Contains(f.Name.LocalName))) f.SetAttributeValue("type", "string");
+                        if (string.IsNullOrEmpty((string)r.Element("C_INSERTD"))) Set(r, "C_INSERTD", now);
+                        if (string.IsNullOrEmpty((string)r.Element("C_TR_YN"))) Set(r, "C_TR_YN", "N");
                     }
                     Seed.Reply(c, Seed.Value(Seed.Keep("RadiologyLinkage.json", root => { Seed.Kept(root, "RadiologyLinkage").Add(added); return added.Length.ToString(); })));
                     break;
@@ -48,9 +47,8 @@ public static class RadiologyLinkage
                         XElement[] changed = Seed.Kept(root, "RadiologyLinkage").Elements().Where(r => cases.Contains((string)r.Element("C_ACC_NUM"))).ToArray();
                         foreach (XElement r in changed)
                         {
-                            r.SetElementValue("C_TR_YN", "Y");
-                            r.SetElementValue("C_UPDATED", now);
-                            r.Element("C_UPDATED").SetAttributeValue("type", "string");
+                            Set(r, "C_TR_YN", "Y");
+                            Set(r, "C_UPDATED", now);
                         }
                         return changed.Length.ToString();
                     })));
@@ -83,6 +81,12 @@ public static class RadiologyLinkage
         {
             Seed.Reply(c, new XElement("root", new XAttribute("type", "object"), Seed.Field("Message", e.Message)), 400);
         }
+    }
+
+    static void Set(XElement record, string field, string value)
+    {
+        record.SetElementValue(field, value);
+        record.Element(field).SetAttributeValue("type", "string"); // was "null" when sent as null
     }
 
     // The kept records whose fields equal every query parameter (each must be one of fields).
