@@ -1,10 +1,9 @@
 // Stand-in for the gateway's CdaMerger REST service (Endpoint_CdaMergerSVC + /GetMedicalHistory,
 // /GetSelfHealthCareInformation) and its emergency HIE support service (Endpoint_EmergencyHIESupportSVC +
 // /AddReasonEmergencyQuery, /GetSummaryMedicalHistory); JSON over HTTPS as 006's RESTCall posts it, answered in 007's
-// data contracts. The documents are the ones the XDS stand-in (Xds.cs) holds: its registry.xml and documents/ under
-// DATA/Xds/, read here. Each CDA is read back with 015's CdaExtractorLibrary and the chosen sections are merged
-// (concatenated, in creation order) into a CdaMergeResponseModel. Sections are named as its members or by their LOINC
-// section codes (Problems 11450-4, Medications 10160-0, LaboratoryTests 30954-2, Allergies 48765-2, Procedures
+// data contracts. The documents are the ones the XDS stand-in (Xds.cs) holds, read through Xds.Documents. Each CDA
+// is read back with 015's CdaExtractorLibrary and the chosen sections are merged (concatenated, in creation order)
+// into a CdaMergeResponseModel. Sections are named as its members or by their LOINC section codes (Problems 11450-4, Medications 10160-0, LaboratoryTests 30954-2, Allergies 48765-2, Procedures
 // 47519-4, Immunizations 11369-6, VitalSigns 8716-3, Infections 56838-6, Assessments 51848-0).
 // - GetMedicalHistory: the patient's (MPIId) approved CDA entries created from BeginDate to EndDate (yyyyMMdd, each
 //   optional), the sections in TypeCodes. GetSelfHealthCareInformation: the same, of the entries whose class or type
@@ -17,12 +16,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
-using System.Threading;
-using System.Xml;
 using System.Xml.Linq;
 using zaldeVan.GLOBAL.Model.CDA.CUS;
 using zaldeVan.GLOBAL.Model.COM.CPX.CdaMergerService;
@@ -60,9 +56,9 @@ public static class CdaMerger
                 case "GetSummaryMedicalHistory":
                     var summary = Puller.Read<GetSummaryMedicalHistoryRequestObject>(body);
                     if (summary.DocumentRequestModelList == null || summary.DocumentRequestModelList.Length == 0) throw new ArgumentException("IsNullOrEmptyParameter: DocumentRequestModelList");
-                    List<XElement> entries = Entries().ToList();
-                    CDAObject[] documents = summary.DocumentRequestModelList.Select(d => entries.FirstOrDefault(e => Puller.External(e, EntryUniqueId) == d.DocumentUniqueId
-                        && Puller.Slot(e, "repositoryUniqueId") == d.RepositoryUniqueId) ?? throw new ArgumentException("XDSDocumentUniqueIdError: no document " + d.DocumentUniqueId + " in repository " + d.RepositoryUniqueId))
+                    List<XElement> entries = Xds.Documents.StoredEntries();
+                    CDAObject[] documents = summary.DocumentRequestModelList.Select(d => entries.FirstOrDefault(e => Xds.External(e, EntryUniqueId) == d.DocumentUniqueId
+                        && Xds.SlotValue(e, "repositoryUniqueId") == d.RepositoryUniqueId) ?? throw new ArgumentException("XDSDocumentUniqueIdError: no document " + d.DocumentUniqueId + " in repository " + d.RepositoryUniqueId))
                         .Select(Extract).ToArray();
                     Puller.Reply(c, Merge(new GetSummaryMedicalHistoryResponseObject { TRST_ID = summary.TRST_ID }, documents, (summary.SectionType ?? "").Split(','), "SectionType"));
                     break;
@@ -87,10 +83,10 @@ public static class CdaMerger
     {
         if (string.IsNullOrEmpty(mpiId)) throw new ArgumentException("IsNullOrEmptyParameter: MPIId");
         string from = Day(begin, "BeginDate"), to = Day(end, "EndDate");
-        return Entries().Where(e => Puller.External(e, EntryPatientId) == mpiId && ((string)e.Attribute("status") ?? "").EndsWith(":Approved") && (string)e.Attribute("mimeType") == "text/xml")
-            .Select(e => new { Entry = e, Day = (Puller.Slot(e, "creationTime") ?? "").PadRight(8, '0').Substring(0, 8) })
+        return Xds.Documents.StoredEntries().Where(e => Xds.External(e, EntryPatientId) == mpiId && ((string)e.Attribute("status") ?? "").EndsWith(":Approved") && (string)e.Attribute("mimeType") == "text/xml")
+            .Select(e => new { Entry = e, Day = (Xds.SlotValue(e, "creationTime") ?? "").PadRight(8, '0').Substring(0, 8) })
             .Where(d => (from == null || string.CompareOrdinal(d.Day, from) >= 0) && (to == null || string.CompareOrdinal(d.Day, to) <= 0))
-            .OrderBy(d => Puller.Slot(d.Entry, "creationTime")).Select(d => new { d.Entry, Cda = Extract(d.Entry) })
+            .OrderBy(d => Xds.SlotValue(d.Entry, "creationTime")).Select(d => new { d.Entry, Cda = Extract(d.Entry) })
             .Where(d => documentTypes == null || documentTypes.Any(t => t == d.Cda.DocumentInformation?.DocumentType
                 || d.Entry.Elements(Rim + "Classification").Any(cl => (string)cl.Attribute("nodeRepresentation") == t)))
             .Select(d => d.Cda).ToArray();
@@ -123,18 +119,6 @@ public static class CdaMerger
 
     static CDAObject Extract(XElement entry)
     {
-        string file = Path.Combine(Servers.DataFolder, "Xds", "documents", Uri.EscapeDataString(Puller.External(entry, EntryUniqueId)));
-        return new CdaExtractorLibrary().ExtractCDA(File.ReadAllText(file));
-    }
-
-    // The document entries the XDS stand-in holds (none before its first submission).
-    public static IEnumerable<XElement> Entries()
-    {
-        string file = Path.Combine(Servers.DataFolder, "Xds", "registry.xml");
-        for (int attempt = 0; ; attempt++)
-        {
-            try { return File.Exists(file) ? XElement.Load(file).Elements(Rim + "ExtrinsicObject").ToList() : new List<XElement>(); }
-            catch (Exception e) when ((e is XmlException || e is IOException) && attempt < 20) { Thread.Sleep(50); } // being saved by the XDS stand-in
-        }
+        return new CdaExtractorLibrary().ExtractCDA(Xds.Documents.DocumentText(entry));
     }
 }

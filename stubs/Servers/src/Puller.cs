@@ -68,17 +68,17 @@ public static class Puller
         Func<XElement, IEnumerable<XElement>> classifications = o => o.Elements(Rim + "Classification")
             .Concat(objects.Where(x => x.Name == Rim + "Classification" && (string)x.Attribute("classifiedObject") == (string)o.Attribute("id")));
         XElement[] entries = objects.Where(o => o.Name == Rim + "ExtrinsicObject").ToArray();
-        XElement set = objects.FirstOrDefault(o => o.Name == Rim + "RegistryPackage" && External(o, "urn:uuid:6b5aea1a-874d-4603-a4bc-96a0a7b38446") != null);
+        XElement set = objects.FirstOrDefault(o => o.Name == Rim + "RegistryPackage" && Xds.External(o, "urn:uuid:6b5aea1a-874d-4603-a4bc-96a0a7b38446") != null);
         XElement[] cdas = entries.Where(e => (string)e.Attribute("mimeType") == "text/xml").ToArray();
         if (cdas.Length == 0) throw new ArgumentException("InvalidRequest: no CDA (text/xml) document entry in the ITI-41 message");
-        Dictionary<string, XElement> registered = CdaMerger.Entries().GroupBy(e => External(e, EntryUniqueId)).ToDictionary(g => g.Key ?? "", g => g.Last());
-        Func<XElement, XElement> stored = e => registered.ContainsKey(External(e, EntryUniqueId) ?? "") ? registered[External(e, EntryUniqueId)] : e;
-        Func<XElement, string> entryUuid = e => (string)stored(e).Attribute("id"), repository = e => Slot(stored(e), "repositoryUniqueId");
+        Dictionary<string, XElement> registered = Xds.Documents.StoredEntries().GroupBy(e => Xds.External(e, EntryUniqueId)).ToDictionary(g => g.Key ?? "", g => g.Last());
+        Func<XElement, XElement> stored = e => registered.ContainsKey(Xds.External(e, EntryUniqueId) ?? "") ? registered[Xds.External(e, EntryUniqueId)] : e;
+        Func<XElement, string> entryUuid = e => (string)stored(e).Attribute("id"), repository = e => Xds.SlotValue(stored(e), "repositoryUniqueId");
         string now = DateTime.Now.ToString("yyyyMMddHHmmss");
         Attachment_INOUT[] attachments = entries.Except(cdas).Select(e => new Attachment_INOUT
         {
-            entryUuid = entryUuid(e), regDate = now, repositoryUniqueId = repository(e), size = Slot(stored(e), "size"), title = Name(e),
-            type = (string)e.Attribute("mimeType"), uniqueId = External(e, EntryUniqueId)
+            entryUuid = entryUuid(e), regDate = now, repositoryUniqueId = repository(e), size = Xds.SlotValue(stored(e), "size"), title = Name(e),
+            type = (string)e.Attribute("mimeType"), uniqueId = Xds.External(e, EntryUniqueId)
         }).ToArray();
 
         var notifications = new List<Notification_INOUT>();
@@ -87,19 +87,19 @@ public static class Puller
             string[] references = Slots(entry, "urn:ihe:iti:xds:2013:referenceIdList").ToArray();
             Func<string, string[]> ids = kind => references.Where(r => r.EndsWith("^^^^" + kind)).Select(r => r.Split('^')[0]).ToArray();
             string[] author = classifications(entry).Where(cl => (string)cl.Attribute("classificationScheme") == Author)
-                .Select(cl => new[] { Slot(cl, "authorPerson") ?? "", Slot(cl, "authorInstitution") ?? "" }).FirstOrDefault() ?? new[] { "", "" };
+                .Select(cl => new[] { Xds.SlotValue(cl, "authorPerson") ?? "", Xds.SlotValue(cl, "authorInstitution") ?? "" }).FirstOrDefault() ?? new[] { "", "" };
             string[] person = author[0].Split('^'), institution = author[1].Split('^');
             string patientName = Slots(entry, "sourcePatientInfo").Where(v => v.StartsWith("PID-5|")).Select(v => v.Substring(6).Replace("^", "")).FirstOrDefault();
             string document = request.Descendants().Where(d => d.Name.LocalName == "Document" && (string)d.Attribute("id") == (string)entry.Attribute("id"))
                 .Select(d => Encoding.UTF8.GetString(Convert.FromBase64String(d.Value))).FirstOrDefault();
             string[] studies = ids(Study);
-            foreach (string study in studies) Irm.Register(study, (External(entry, EntryPatientId) ?? "").Split('^')[0]);
+            foreach (string study in studies) Irm.Register(study, (Xds.External(entry, EntryPatientId) ?? "").Split('^')[0]);
             foreach (Notification_INOUT n in Recipients(set, ids(Recipient), document))
             {
-                n.uniqueID = External(entry, EntryUniqueId);
+                n.uniqueID = Xds.External(entry, EntryUniqueId);
                 n.documentEntryUuid = entryUuid(entry);
                 n.repositoryUniqueId = repository(entry);
-                n.pid = External(entry, EntryPatientId);
+                n.pid = Xds.External(entry, EntryPatientId);
                 n.ptname = patientName;
                 n.title = Name(entry);
                 n.docType = classifications(entry).Where(cl => (string)cl.Attribute("classificationScheme") == ClassCode).Select(cl => (string)cl.Attribute("nodeRepresentation")).FirstOrDefault();
@@ -221,11 +221,6 @@ public static class Puller
     public static IEnumerable<string> Slots(XElement o, string name)
     {
         return o.Elements(Rim + "Slot").Where(s => (string)s.Attribute("name") == name).SelectMany(s => s.Descendants(Rim + "Value")).Select(v => v.Value);
-    }
-    public static string Slot(XElement o, string name) { return Slots(o, name).FirstOrDefault(); }
-    public static string External(XElement o, string scheme)
-    {
-        return o.Elements(Rim + "ExternalIdentifier").Where(e => (string)e.Attribute("identificationScheme") == scheme).Select(e => (string)e.Attribute("value")).FirstOrDefault();
     }
     static string Name(XElement o) { return o.Elements(Rim + "Name").Elements(Rim + "LocalizedString").Select(s => (string)s.Attribute("value")).FirstOrDefault(); }
 

@@ -75,7 +75,7 @@ public class Xds
             lock (gate)
             {
                 string file = Path.Combine(Folder, "registry.xml");
-                if (loadedFrom != Folder) { registry = File.Exists(file) ? XElement.Load(file) : new XElement("Registry"); loadedFrom = Folder; }
+                Load();
                 if (action == "urn:ihe:iti:2007:RegistryStoredQuery") answer = StoredQuery(request);
                 else if (action == "urn:ihe:iti:2007:ProvideAndRegisterDocumentSet-b") answer = ProvideAndRegister(request);
                 else if (action == "urn:ihe:iti:2007:RetrieveDocumentSet") answer = Retrieve(request);
@@ -292,18 +292,32 @@ public class Xds
             .Select(m => m.Groups[1].Success ? m.Groups[1].Value.Replace("''", "'") : m.Groups[2].Value);
     }
 
+    // registry.xml of the current data folder, read once (under gate).
+    void Load()
+    {
+        if (loadedFrom == Folder) return;
+        string file = Path.Combine(Folder, "registry.xml");
+        registry = File.Exists(file) ? XElement.Load(file) : new XElement("Registry");
+        loadedFrom = Folder;
+    }
+
+    // For the stand-ins that read what this one holds (CdaMerger.cs, Puller.cs): a copy of the document entries,
+    // and the text of an entry's document.
+    public List<XElement> StoredEntries() { lock (gate) { Load(); return Entries().Select(e => new XElement(e)).ToList(); } }
+    public string DocumentText(XElement entry) { return File.ReadAllText(DocumentFile(External(entry, EntryUniqueId))); }
+
     IEnumerable<XElement> Entries() { return registry.Elements(Rim + "ExtrinsicObject"); }
     IEnumerable<XElement> Associations() { return registry.Elements(Rim + "Association"); }
     string DocumentFile(string uniqueId) { return Path.Combine(Folder, "documents", Uri.EscapeDataString(uniqueId)); }
     static string Id(XElement o) { return (string)o.Attribute("id"); }
     static bool NoPatient(string cx) { return string.IsNullOrWhiteSpace(cx) || cx.StartsWith("^"); }
 
-    static string External(XElement o, string scheme)
+    public static string External(XElement o, string scheme)
     {
         return o.Elements(Rim + "ExternalIdentifier").Where(e => (string)e.Attribute("identificationScheme") == scheme).Select(e => (string)e.Attribute("value")).FirstOrDefault();
     }
 
-    static string SlotValue(XElement o, string slot)
+    public static string SlotValue(XElement o, string slot)
     {
         return o.Elements(Rim + "Slot").Where(s => (string)s.Attribute("name") == slot).SelectMany(s => s.Descendants(Rim + "Value")).Select(v => v.Value).FirstOrDefault();
     }
