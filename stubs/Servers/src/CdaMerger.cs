@@ -3,8 +3,9 @@
 // /AddReasonEmergencyQuery, /GetSummaryMedicalHistory); JSON over HTTPS as 006's RESTCall posts it, answered in 007's
 // data contracts. The documents are the ones the XDS stand-in (Xds.cs) holds, read through Xds.Documents. Each CDA
 // is read back with 015's CdaExtractorLibrary and the chosen sections are merged (concatenated, in creation order)
-// into a CdaMergeResponseModel. Sections are named as its members or by their LOINC section codes (Problems 11450-4, Medications 10160-0, LaboratoryTests 30954-2, Allergies 48765-2, Procedures
-// 47519-4, Immunizations 11369-6, VitalSigns 8716-3, Infections 56838-6, Assessments 51848-0).
+// into a CdaMergeResponseModel. Sections are named as its members or by their LOINC section codes (Problems
+// 11450-4, Medications 10160-0, LaboratoryTests 30954-2, Allergies 48765-2, Procedures 47519-4, Immunizations
+// 11369-6, VitalSigns 8716-3, Infections 56838-6, Assessments 51848-0).
 // - GetMedicalHistory: the patient's (MPIId) approved CDA entries created from BeginDate to EndDate (yyyyMMdd, each
 //   optional), the sections in TypeCodes. GetSelfHealthCareInformation: the same, of the entries whose class or type
 //   code or CDA document type is in DocumentTypes.
