@@ -16,7 +16,7 @@ namespace zaldeVan.Tests.Cda
         private const string WITHDRAWAL = "1.2.410.100110.40.2.2.1.2";
 
         /// <summary>A referral note with every section its checks read, all values valid.</summary>
-        private static CDAObject Referral()
+        internal static CDAObject Referral()
         {
             return new CDAObject
             {

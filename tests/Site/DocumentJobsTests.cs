@@ -37,22 +37,12 @@ namespace zaldeVan.Tests.Site
             return JToken.Parse(await response.Content.ReadAsStringAsync());
         }
 
-        // A referral note with a radiology test that has a PACS viewer link.
+        // The CDA tests' referral note (its radiology test has a PACS viewer link), by the given department.
         static CDAObject Referral(string departmentCode = "0100")
         {
-            return new CDAObject
-            {
-                DocumentInformation = new DocumentInformationObject { DocumentType = "1.2.410.100110.40.2.1.1", RequestNumber = "3111000024011500001", Title = "진료의뢰서" },
-                Author = new AuthorObject { DepartmentCode = departmentCode },
-                Custodian = new CustodianObject { Id = "31110000", Name = "서울병원" },
-                InformationRecipient = new[] { new InformationRecipientObject { Id = "11101318.0100", DepartmentCode = "0200" } },
-                Patient = new PatientObject { LocalId = "EZ001", DateOfBirth = "19800101" },
-                Problems = new[] { new ProblemObject { ProblemCode = "N18.9", ProblemName = "Chronic kidney disease", ProblemName_KOR = "만성 신장병", StartDate = "20240110" } },
-                LaboratoryTests = new[] { new LaboratoryTestObject { EntryCode = "R2010", EntryName = "Chest", Extension = "Radiology", TestCode = "CXR01", TestName = "Chest PA",
-                    Date = "202401101100", ResultValue = "normal", WebPacsBaseURL = "https://localhost/viewer", AccessionNumber = "ACC1", KosUid = "1.2.3.4" } },
-                PlanOfTreatment = new PlanOfTreatmentObject { PlannedDate = "202401201030" },
-                ReasonForReferral = "정밀검사"
-            };
+            CDAObject cda = Cda.CdaTests.Referral();
+            cda.Author.DepartmentCode = departmentCode;
+            return cda;
         }
 
         static async Task<string> GenerateCda(CDAObject cda)
