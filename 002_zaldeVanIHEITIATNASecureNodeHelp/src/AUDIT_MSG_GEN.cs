@@ -28,7 +28,7 @@ namespace zaldeVan.IHE.ITI.ATNA.SecureNode.Helper
             bool query = model.Crud == "E";
             // A document consumer retrieving (ITI-43) imports; the remote side is then the source.
             bool import = !query && actor != null && actor.Contains("Consumer");
-            string eventId = query ? "110112" : import ? "110107" : actor != null && actor.Contains("Source") ? "110106" : "110110";
+            string eventId = query ? "110112" : import ? "110107" : actor != null && actor.Contains("Document Source") ? "110106" : "110110";
 
             var eventIdentification = new XElement("EventIdentification",
                 new XAttribute("EventActionCode", model.Crud ?? ""),

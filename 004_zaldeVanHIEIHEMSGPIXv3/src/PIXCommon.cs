@@ -61,18 +61,6 @@ namespace zaldeVan.HIE.IHE.MSG.PIXv3
         }
 
         /// <summary>
-        /// Revise with the feed's second set of arguments; as above, the sender is the custodian.
-        /// </summary>
-        public static PatientInfoModel SetPatientInfoModelUpdate(string localId, string assigningAuthorityOID,
-            string organizationId, string senderOID, string receiverOID,
-            string name, string gender, string birth, string addr)
-        {
-            PatientInfoModel pim = SetPatientInfoModelFeed2(localId, assigningAuthorityOID, organizationId, senderOID, receiverOID, name, gender, birth, addr);
-            pim.Organization.Root = senderOID;
-            return pim;
-        }
-
-        /// <summary>
         /// Merge: the record id/root survives, targetId/targetRoot is retired into it.
         /// </summary>
         public static PatientInfoModel SetPatientInfoModelMerge(string id, string root, string name,

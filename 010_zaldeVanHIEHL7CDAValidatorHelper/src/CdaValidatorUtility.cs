@@ -191,8 +191,8 @@ namespace zaldeVan.HIE.HL7.CDA.Validator.Helper
         }
         public static bool IsPatientId(string inString)
         {
-
-            return false;
+            // true when the id holds a resident registration number
+            return !string.IsNullOrEmpty(inString) && !ValidateCheckPatientId(inString);
         }
 
 

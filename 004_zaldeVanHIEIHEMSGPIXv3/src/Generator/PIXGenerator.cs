@@ -131,7 +131,7 @@ namespace zaldeVan.HIE.IHE.MSG.PIXv3.Generator
     {
       // This builds the model with the feed helper, so an update and a feed made from the same
       // arguments carry the same patient data; only the message type differs.
-      patientModel = PIXCommon.SetPatientInfoModelUpdate(patientLocalId,
+      patientModel = PIXCommon.SetPatientInfoModelFeed2(patientLocalId,
         assigningAuthorityOID,
         organizationID,
         senderOID,

@@ -28,6 +28,9 @@ namespace zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService {
         public string cSYSClfc { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
+        public zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService.CommonCodeMgmt[] commCODEMgmtList { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public string datstdHp { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
@@ -44,6 +47,23 @@ namespace zaldeVan.GLOBAL.Model.COM.CPX.SupportCommonService {
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string verSn { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="CommonCodeMgmt", Namespace="")]
+    [System.SerializableAttribute()]
+    public class CommonCodeMgmt {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string COMN_CD { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string COMN_CD_NM { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string OPT_1 { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string OPT_2 { get; set; }
     }
     
     [System.Runtime.Serialization.DataContractAttribute(Name="Doctors", Namespace="")]

@@ -13,10 +13,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.OperationLogic
         {
             // Endpoints are not fixed here; each call resolves its own endpoint, together with the
             // method name.
-            this.documentSummaryService = new DocumentSummaryService
-            {
-                AssemblyName = Config.AssemblyName
-            };
+            this.documentSummaryService = new DocumentSummaryService(Config.AssemblyName, Config.AUDIT_ARREndpoint);
         }
 
         public GetMedicalHistoryResponseObject GetMedicalHistory(GetMedicalHistoryRequestObject inObj, string TRST_ID, string institutionOid = null)
