@@ -5,6 +5,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
 using System.Xml.Schema;
+using zaldeVan.HIE.IHE.MSG.XDSb.Service;
 
 namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
 {
