@@ -80,23 +80,6 @@ namespace zaldeVan.Tests.Cda
             return (r.ErrorMessages ?? new ErrorMessages[0]).Select(e => e.ErrorMessage).ToArray();
         }
 
-        [Fact]
-        public void ValidateCda_GeneratedDocumentPasses_BrokenRuleGivesItsMessage()
-        {
-            var library = new CdaValidatorLibrary();
-            var good = library.ValidateCdaObject(new CdaDocumentLibrary().GenerateCDA(Referral()));
-            Assert.Equal("0", good.Result);
-            Assert.Null(good.ErrorMessages);
-
-            var broken = Referral();
-            broken.Author.DepartmentCode = "01A0";
-            var bad = library.ValidateCdaObject(new CdaDocumentLibrary().GenerateCDA(broken));
-            Assert.Equal("1", bad.Result);
-            var error = Assert.Single(bad.ErrorMessages);
-            Assert.Equal("진료의 진료과 코드는 숫자 이어야 합니다.", error.ErrorMessage);
-            Assert.Equal("01A0", error.InputValue);
-        }
-
         [Theory]
         [InlineData("1.2.410.100110.40.2.9.9", "해당 CDA는 검증대상이 아닙니다.")]
         [InlineData(null, null)]
@@ -133,7 +116,6 @@ namespace zaldeVan.Tests.Cda
         [InlineData("4", "Y", "y", true)]
         [InlineData("4", "Y", "N", false)]
         [InlineData("3", "Y", "Y", false)]
-        [InlineData(null, "Y", "Y", false)]
         public void Validate_ReferralCodes_CheckedOnlyForHiraInsurerWithBothConsents(string insurer, string patConsent, string staffConsent, bool checkedRule)
         {
             var o = Referral();

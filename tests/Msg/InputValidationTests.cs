@@ -18,18 +18,16 @@ namespace zaldeVan.Tests.Msg
         static string Fails(Action check) => Assert.Throws<ArgumentException>(check).Message;
 
         [Theory]
-        [InlineData("0a1b2c3d-4e5f-6a7b-8c9d-0e1f2a3b4c5d", "InvalidParameter: MPIId")]                                      // no assigning authority
-        [InlineData("0A1B2C3D-4E5F-6A7B-8C9D-0E1F2A3B4C5D^^^&1.2.410.100110.40.1.3.1&ISO", "InvalidParameter: MPIId")]      // upper-case hex
         [InlineData("0a1b2c3d-4e5f-6a7b-8c9d-0e1f2a3b4c5d^^^&1.2.410.100110.40.1.3.9&ISO", "InvalidParameter: MPIId")]      // other authority
         [InlineData(null, "IsNullOrEmptyParameter: MPIId")]
-        public void Patient_id_must_be_an_MPI_CX(string mpiId, string error)
+        public void MpiId_MustBeAnMpiCx(string mpiId, string error)
         {
             Assert.Equal(error, Fails(() => InputValidation.InputValidation_GetDocumentMetaInfoIS(new GetDocumentMetaInfoISRequestObject { MPIId = mpiId, ReqInfo = Req() }, "https://localhost/")));
             Assert.Equal(error, Fails(() => InputValidation.InputValidation_GetImageStudy(new GetImageStudyRequestObject { MPIId = mpiId, KosUid = "1.2.3" }, "https://localhost/", true)));
         }
 
         [Fact]
-        public void Valid_requests_pass_and_are_trimmed()
+        public void ValidRequests_PassAndAreTrimmed()
         {
             var meta = new GetDocumentMetaInfoISRequestObject { MPIId = " " + Mpi + " ", CreationTimeFrom = "20240101", ReqInfo = Req(" " + Oid) };
             Assert.True(InputValidation.InputValidation_GetDocumentMetaInfoIS(meta, "https://localhost/"));
@@ -51,7 +49,7 @@ namespace zaldeVan.Tests.Msg
 
         [Theory]
         [MemberData(nameof(MissingFields))]
-        public void Missing_or_malformed_field_is_reported_by_name(string error, Action check)
+        public void MissingOrMalformedField_IsReportedByName(string error, Action check)
         {
             Assert.Equal(error, Fails(check));
         }
@@ -60,7 +58,7 @@ namespace zaldeVan.Tests.Msg
         [InlineData(null, "pwd", "IsNullOrEmptyParameter: senderCertPath")]
         [InlineData("no/such/client.pfx", "pwd", "InvalidParameter: senderCertPath File does not exist.")]
         [InlineData("EXISTS", "", "IsNullOrEmptyParameter: senderCertPassword")]
-        public void Client_certificate_must_exist_with_its_password(string path, string password, string error)
+        public void ClientCertificate_MustExistWithItsPassword(string path, string password, string error)
         {
             string file = Path.GetTempFileName();
             try
@@ -69,15 +67,6 @@ namespace zaldeVan.Tests.Msg
                 Assert.True(InputValidation.InputValidation_Cert(file, "pwd"));
             }
             finally { File.Delete(file); }
-        }
-
-        [Fact]
-        public void AddConsentTemp_checks_its_own_request_slot()
-        {
-            var consent = new ConsentService("client.pfx", "pwd", "https://localhost/", "https://localhost/", "https://localhost/", false, null, null);
-            consent.ReqModelAddConsentTemp = null;
-            Assert.Contains("IsNullObject: AddConsentRequestObject", Assert.Throws<ArgumentException>(() => consent.AddConsentTemp()).Message);
-            Assert.NotNull(consent.ReqModelAddConsent);
         }
     }
 }

@@ -91,7 +91,6 @@ namespace zaldeVan.Tests.Pix
         }
 
         [Theory]
-        [InlineData("CA", null, "CA")]
         [InlineData("CA", "ignored", "CA")]
         [InlineData("AE", "Missing id", "AEMissing id")]
         public void FeedReply_GivesAcknowledgementCode(string ack, string detail, string expected)

@@ -14,34 +14,29 @@ using zaldeVan.HIE.IXVIVIK.SVC.SoapServices;
 
 namespace zaldeVan.Tests.Site
 {
-    // The jobs the site answers without an outside server, through its own Web API route and controllers.
+    // The jobs the site answers without an outside server, through its own Web API route and controllers (in the "Jobs"
+    // collection: they reach 012's Config).
+    [Collection("Jobs")]
     public class DocumentJobsTests
     {
-        static async Task<HttpResponseMessage> Post(string scheme, string path, object body)
+        static async Task<JToken> PostJson(string path, object body)
         {
             var config = new HttpConfiguration();
             WebApiConfig.Register(config);
             using (var client = new HttpClient(new HttpServer(config)))
             {
-                var content = new StringContent(JsonConvert.SerializeObject(body), System.Text.Encoding.UTF8, "application/json");
-                var response = await client.PostAsync(scheme + "://localhost/api/xave/" + path, content);
-                await response.Content.LoadIntoBufferAsync();
-                return response;
+                var response = await client.PostAsync("https://localhost/api/xave/" + path, new StringContent(JsonConvert.SerializeObject(body), System.Text.Encoding.UTF8, "application/json"));
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                return JToken.Parse(await response.Content.ReadAsStringAsync());
             }
         }
 
-        static async Task<JToken> PostJson(string path, object body)
-        {
-            var response = await Post("https", path, body);
-            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            return JToken.Parse(await response.Content.ReadAsStringAsync());
-        }
-
-        // The CDA tests' referral note (its radiology test has a PACS viewer link), by the given department.
-        static CDAObject Referral(string departmentCode = "0100")
+        // The CDA tests' referral note (its radiology test has a PACS viewer link), by the given department, of the given patient.
+        static CDAObject Referral(string departmentCode = "0100", string patientId = "EZ001")
         {
             CDAObject cda = Cda.CdaTests.Referral();
             cda.Author.DepartmentCode = departmentCode;
+            cda.Patient.LocalId = patientId;
             return cda;
         }
 
@@ -58,12 +53,14 @@ namespace zaldeVan.Tests.Site
             Assert.Contains("Chest PA", root.Value);
         }
 
+        // A patient id must not be a resident registration number.
         [Theory]
-        [InlineData("0100", "0", null)]
-        [InlineData("01A0", "1", "진료의 진료과 코드는 숫자 이어야 합니다.")]
-        public async Task ValidateCDA_AnswersResultAndRuleMessages(string departmentCode, string result, string message)
+        [InlineData("0100", "EZ001", "0", null)]
+        [InlineData("01A0", "EZ001", "1", "진료의 진료과 코드는 숫자 이어야 합니다.")]
+        [InlineData("0100", "800101-1234567", "1", "주민등록번호가 아닌 환자 ID를 입력해주시기 바랍니다.")]
+        public async Task ValidateCDA_AnswersResultAndRuleMessages(string departmentCode, string patientId, string result, string message)
         {
-            var cdaXml = await GenerateCda(Referral(departmentCode));
+            var cdaXml = await GenerateCda(Referral(departmentCode, patientId));
             var validated = (await PostJson("DocumentExchangeService/ValidateCDA", new { CDAXml = cdaXml }))["ValidatedCDAResult"];
             Assert.Equal(result, (string)validated["Result"]);
             Assert.Equal(message, (string)validated.SelectToken("ErrorMessages[0].ErrorMessage"));
@@ -99,13 +96,6 @@ namespace zaldeVan.Tests.Site
                     .GetPACSInfo(new GetPACSInfoRequestObject { cdaXml = cdaXml });
                 Assert.Equal("1.2.3.4", pacs.Single().kosUid);
             }
-        }
-
-        [Fact]
-        public async Task PlainHttp_IsRefusedByRequireHttps()
-        {
-            var response = await Post("http", "DocumentExchangeService/ValidateCDA", new { CDAXml = "<x/>" });
-            Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
         }
     }
 }

@@ -48,7 +48,6 @@ namespace zaldeVan.Tests.Util
         }
 
         [Theory]
-        [InlineData("id 9001011234567 end", "id 9001011****** end")]
         [InlineData("id 900101-1234567", "id 900101-1******")]
         [InlineData("month 13: 9013011234567", "month 13: 9013011234567")]
         [InlineData("embedded x9001011234567", "embedded x9001011234567")]

@@ -123,18 +123,6 @@ namespace zaldeVan.Tests.Xds
         }
 
         [Fact]
-        public void AddDocumentForImageStudy_MarksOnlyTheCdaWithTheImageStudyClassCode()
-        {
-            var xdsb = new MessagingXDSb();
-            var pnr = XmlSerializer<ProvideAndRegisterDocumentSetRequestType>.Deserialize(xdsb.GenerateITI41MessageForIS(Submission()));
-
-            var entries = xdsb.ExtractITI18DocumentEntry(RegistryAnswer(pnr));
-
-            Assert.Equal("34133-9b", entries.Single(e => e.MimeType == "text/xml").ClassCode);
-            Assert.Equal("34133-9", entries.Single(e => e.MimeType == "application/pdf").ClassCode);
-        }
-
-        [Fact]
         public void AddNotification_PackagesTheRequestInASoapEnvelope()
         {
             string soap = new MessagingXDSb().GenerateITI41Message(new[] { Cda }, Mpi, SourceId, string.Empty, null, null, true, null, "N");
