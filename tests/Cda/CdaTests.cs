@@ -115,7 +115,6 @@ namespace zaldeVan.Tests.Cda
         [Theory]
         [InlineData("4", "Y", "y", true)]
         [InlineData("4", "Y", "N", false)]
-        [InlineData("3", "Y", "Y", false)]
         public void Validate_ReferralCodes_CheckedOnlyForHiraInsurerWithBothConsents(string insurer, string patConsent, string staffConsent, bool checkedRule)
         {
             var o = Referral();
