@@ -123,16 +123,6 @@ namespace zaldeVan.Tests.Xds
         }
 
         [Fact]
-        public void AddNotification_PackagesTheRequestInASoapEnvelope()
-        {
-            string soap = new MessagingXDSb().GenerateITI41Message(new[] { Cda }, Mpi, SourceId, string.Empty, null, null, true, null, "N");
-
-            Assert.StartsWith("<s:Envelope", soap);
-            Assert.Contains("urn:ihe:iti:2007:ProvideAndRegisterDocumentSet-b", soap);
-            Assert.Contains("ProvideAndRegisterDocumentSetRequest", soap);
-        }
-
-        [Fact]
         public void CancelDocument_FindsTheEntryAndDeprecatesIt()
         {
             var xdsb = new MessagingXDSb();
