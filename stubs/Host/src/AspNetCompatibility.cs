@@ -30,7 +30,7 @@ public class AspNetCompatibility : BehaviorExtensionElement, IServiceBehavior, I
     // Mono's request context (Channels.Http.HttpRequestContext) holds the ASP.NET context as Context.Source.
     public object BeforeInvoke(InstanceContext i, IClientChannel c, Message m)
     {
-        if (HttpContext.Current != null || OperationContext.Current == null || OperationContext.Current.RequestContext == null) return null;
+        if (OperationContext.Current == null || OperationContext.Current.RequestContext == null) return null;
         object rc = OperationContext.Current.RequestContext;
         var contextProperty = rc.GetType().GetProperty("Context");
         object info = contextProperty == null ? null : contextProperty.GetValue(rc, null);
