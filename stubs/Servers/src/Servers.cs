@@ -106,6 +106,7 @@ public static class Servers
 
     static void Dispatch(HttpListenerContext c, Stub[] routes)
     {
+        c.Response.KeepAlive = false; // HttpListener drops idle connections after 15 s, clients reuse them up to 100 s: a call sent as one drops is aborted
         try
         {
             var stub = routes.FirstOrDefault(s => c.Request.Url.AbsolutePath.StartsWith(s.Path, StringComparison.OrdinalIgnoreCase));
