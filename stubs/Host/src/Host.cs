@@ -4,6 +4,7 @@
 // domain hands each request to HttpRuntime through a SimpleWorkerRequest. The HTTPS certificate of the
 // port is Mono's ~/.config/.mono/httplistener/PORT.cer/.pvk (stubs/certs.sh puts it there).
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -29,8 +30,11 @@ public class Host : MarshalByRefObject
 
     public override object InitializeLifetimeService() { return null; }
 
+    static readonly ConcurrentDictionary<string, SemaphoreSlim> Services = new ConcurrentDictionary<string, SemaphoreSlim>();
+
     public void Serve(string[] prefixes)
     {
+        ThreadPool.SetMinThreads(64, 64); // each .svc call holds a pool thread until WCF replies: bursts must not starve the pool
         var listener = new HttpListener();
         foreach (var prefix in prefixes) listener.Prefixes.Add(prefix);
         listener.Start();
@@ -39,13 +43,18 @@ public class Host : MarshalByRefObject
         while (true)
         {
             var context = listener.GetContext();
-            ThreadPool.QueueUserWorkItem(_ => HttpRuntime.ProcessRequest(new Request(context)));
+            var request = new Request(context);
+            if (!context.Request.Url.LocalPath.EndsWith(".svc", StringComparison.OrdinalIgnoreCase))
+                ThreadPool.QueueUserWorkItem(_ => HttpRuntime.ProcessRequest(request));
+            else // Mono's SvcHttpHandler keeps each call's reply handle in a Dictionary without a lock: one call of a .svc at a time
+                (request.Turn = Services.GetOrAdd(context.Request.Url.LocalPath, _ => new SemaphoreSlim(1))).WaitAsync().ContinueWith(_ => HttpRuntime.ProcessRequest(request));
         }
     }
 
     class Request : SimpleWorkerRequest
     {
         readonly HttpListenerContext c;
+        public SemaphoreSlim Turn;
         public Request(HttpListenerContext c) : base(c.Request.Url.LocalPath.TrimStart('/'), c.Request.Url.Query.TrimStart('?'), null) { this.c = c; }
         public override string GetHttpVerbName() { return c.Request.HttpMethod; }
         public override string GetUriPath() { return c.Request.Url.LocalPath; }
@@ -80,6 +89,10 @@ public class Host : MarshalByRefObject
         }
         public override void SendResponseFromMemory(byte[] data, int length) { c.Response.OutputStream.Write(data, 0, length); }
         public override void FlushResponse(bool finalFlush) { c.Response.OutputStream.Flush(); }
-        public override void EndOfRequest() { c.Response.Close(); }
+        public override void EndOfRequest()
+        {
+            c.Response.Close();
+            if (Turn != null) Turn.Release();
+        }
     }
 }
