@@ -24,8 +24,7 @@ namespace zaldeVan.HIE.IHE.MSG.PIXv3.Service
     {
 
         /// <summary>
-        /// Created lazily by LibraryManager; nothing locks it, so two threads arriving first at the
-        /// same time can each build and assign an instance.
+        /// Created lazily by LibraryManager, whose getter is synchronized, so it is built once.
         /// </summary>
         private static PIXManagerServiceLibrary Library = null;
 
@@ -35,6 +34,7 @@ namespace zaldeVan.HIE.IHE.MSG.PIXv3.Service
         /// </summary>
         public static PIXManagerServiceLibrary LibraryManager
         {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             get
             {
                 if (PIXManagerServiceLibrary.Library == null)

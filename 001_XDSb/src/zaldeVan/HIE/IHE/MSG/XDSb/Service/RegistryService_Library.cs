@@ -64,10 +64,11 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
 
         internal WSHttpBinding Binding;
         /// <summary>
-        /// Lazily builds one shared binding on first access. The null check is unsynchronised, so
-        /// concurrent first calls can each build an instance, and the last assignment wins.
+        /// Lazily builds one shared binding on first access; the getter is synchronized, so
+        /// concurrent first calls build it once.
         /// </summary>
         public static RegistryServiceLibrary LibraryManager {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             get {
                 if (Library == null)
                 {

@@ -21,6 +21,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
 
         public static RepositoryServiceLibrary LibraryManager
         {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             get
             {
                 if (Library == null)
