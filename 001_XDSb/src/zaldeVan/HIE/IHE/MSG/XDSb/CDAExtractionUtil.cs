@@ -401,9 +401,10 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
         /// </summary>
         private void ExtractPartialWithdrawal(POCD_MT000040ClinicalDocument cdaObject)
         {
-            // Only documentationOf is null-checked; a first entry without serviceEvent or code
-            // throws here.
-            if (cdaObject.documentationOf == null || cdaObject.documentationOf[0].serviceEvent.code.code != "1.2.410.100110.40.2.2.2.5")
+            // A first entry without serviceEvent or code is skipped.
+            if (cdaObject.documentationOf == null || cdaObject.documentationOf[0].serviceEvent == null ||
+                cdaObject.documentationOf[0].serviceEvent.code == null ||
+                cdaObject.documentationOf[0].serviceEvent.code.code != "1.2.410.100110.40.2.2.2.5")
                 return;
 
             if (cdaObject.templateId.Any(a => a.root == "1.3.6.1.4.1.19376.1.5.3.1.1.7"))
@@ -501,12 +502,13 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                                                     .ToList()[0]).tbody[0].tr[0].Items[0]).Text[0];
             }
             catch { }
-            if (!string.IsNullOrEmpty(scheduledate))
+            DateTime parsedScheduleDate;
+            if (!string.IsNullOrEmpty(scheduledate) && DateTime.TryParse(scheduledate, out parsedScheduleDate))
             {
-                // Parsing uses the server's current culture and is outside the try block, so text
-                // that cannot be parsed as a date throws out of ExtractCDA. Example: "2017-03-05
+                // Parsing uses the server's current culture; text that cannot be parsed as a date
+                // leaves the date id out. Example: "2017-03-05
                 // 14:30" becomes "20170305143000".
-                scheduledate = DateTime.Parse(scheduledate).ToString("yyyyMMddHHmmss");
+                scheduledate = parsedScheduleDate.ToString("yyyyMMddHHmmss");
                 ids.Add(
                     string.Format("{0}^^^&{1}&ISO^urn:mohw:iti:schedule:2017:scheduledate", scheduledate, "1.2.410.100110.40.2.1.1"));
             }
@@ -762,6 +764,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                         authorInfo.DepartmentCode = deptNameId;
                     }
                 }
+
+                authorInfoList.Add(authorInfo);
             }
 
             if (cdaObject.custodian != null && cdaObject.custodian.assignedCustodian != null &&
@@ -784,8 +788,6 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                     sourcePerSon.InstitutionOID = moId;
                 }
             }
-
-            authorInfoList.Add(authorInfo);
         }
 
         /// <summary>
