@@ -32,9 +32,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                 {
                     string labName = labNameList[i];
 
-                    // An item matches when its whole text contains the label, so one item can
-                    // match several labels and an outer item matches along with its nested ones;
-                    // rows can repeat in the result.
+                    // Each row is taken once, under the label that first appears in its nearest
+                    // enclosing item that mentions any label.
                     IEnumerable<XElement> trs = GetTrsInfo(doc, labName);
 
                     SetModelList(trs, modelList, labName, OrganizationOid);
@@ -140,13 +139,25 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                        where d.Name.LocalName.Equals("item") && d.Value.Contains(labType)
                        select d;
 
-            var tds = from d in item.Descendants()
+            var tds = (from d in item.Descendants()
                       where d.Name.LocalName.Equals("tbody")
                       from t in d.Descendants()
-                      where t.Name.LocalName.Equals("tr")
-                      select t;
+                      where t.Name.LocalName.Equals("tr") && labType.Equals(GetOwnerLabName(t))
+                      select t).Distinct();
 
             return tds;
+        }
+
+        private string GetOwnerLabName(XElement tr)
+        {
+            List<string> labNameList = SetLabTestName();
+            XElement owner = tr.Ancestors().FirstOrDefault(a => a.Name.LocalName.Equals("item") && labNameList.Any(l => a.Value.Contains(l)));
+            if (owner == null)
+            {
+                return null;
+            }
+            string text = owner.Value;
+            return labNameList.Where(l => text.Contains(l)).OrderBy(l => text.IndexOf(l, StringComparison.Ordinal)).First();
         }
 
         /// <summary>
