@@ -46,13 +46,13 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                 {
                     throw new Exception(string.Format("{0}: {1}", "ITI-43 Response message is Fault", nodeFault.OuterXml));
                 }
-                else if (nodeRegisteryErrorList != null)
+                else if (nodeRegisteryErrorList != null && nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError'][not(contains(@severity,'Warning'))]") != null)
                 {
                     // "//" here searches from the document root, so this finds the first
-                    // RegistryError anywhere in the reply. If that error lacks errorCode or
+                    // RegistryError not of Warning severity anywhere in the reply. If that error lacks errorCode or
                     // codeContext, a NullReferenceException is thrown instead of the registry
                     // message.
-                    var nodeRegisteryError = nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError']");
+                    var nodeRegisteryError = nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError'][not(contains(@severity,'Warning'))]");
                     var errorcode = nodeRegisteryError.Attributes["errorCode"].Value;
                     var codecontext = nodeRegisteryError.Attributes["codeContext"].Value;
 
@@ -171,9 +171,9 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                 {
                     throw new Exception(string.Format("{0}: {1}", "ITI-43 Response message is Fault", nodeFault.OuterXml));
                 }
-                else if (nodeRegisteryErrorList != null)
+                else if (nodeRegisteryErrorList != null && nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError'][not(contains(@severity,'Warning'))]") != null)
                 {
-                    var nodeRegisteryError = nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError']");
+                    var nodeRegisteryError = nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError'][not(contains(@severity,'Warning'))]");
                     var errorcode = nodeRegisteryError.Attributes["errorCode"].Value;
                     var codecontext = nodeRegisteryError.Attributes["codeContext"].Value;
 
@@ -259,9 +259,9 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                 {
                     throw new Exception(string.Format("{0}: {1}", "ITI-43 Response message is Fault", nodeFault.OuterXml));
                 }
-                else if (nodeRegisteryErrorList != null)
+                else if (nodeRegisteryErrorList != null && nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError'][not(contains(@severity,'Warning'))]") != null)
                 {
-                    var nodeRegisteryError = nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError']");
+                    var nodeRegisteryError = nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError'][not(contains(@severity,'Warning'))]");
                     var errorcode = nodeRegisteryError.Attributes["errorCode"].Value;
                     var codecontext = nodeRegisteryError.Attributes["codeContext"].Value;
 
@@ -335,9 +335,9 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                 {
                     throw new Exception(string.Format("{0}: {1}", "ITI-43 Response message is Fault", nodeFault.OuterXml));
                 }
-                else if (nodeRegisteryErrorList != null)
+                else if (nodeRegisteryErrorList != null && nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError'][not(contains(@severity,'Warning'))]") != null)
                 {
-                    var nodeRegisteryError = nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError']");
+                    var nodeRegisteryError = nodeRegisteryErrorList.SelectSingleNode("//*[local-name()='RegistryError'][not(contains(@severity,'Warning'))]");
                     var errorcode = nodeRegisteryError.Attributes["errorCode"].Value;
                     var codecontext = nodeRegisteryError.Attributes["codeContext"].Value;
 
