@@ -182,7 +182,7 @@ namespace zaldeVan.IHE.ITI.ATNA.SecureNode.Helper
 					certName = targetServerHostName;
 				}
 
-				sslStream.AuthenticateAsClient(certName, certs, SslProtocols.Tls, false);
+				sslStream.AuthenticateAsClient(SYSLOG_SERVER, certs, SslProtocols.Tls12, false);
 			}
 			catch (AuthenticationException tlsAuthenticationCertificateExp)
 			{
@@ -226,7 +226,7 @@ namespace zaldeVan.IHE.ITI.ATNA.SecureNode.Helper
 			var asyncResult = stream.BeginWrite(data, 0, data.Length, null, null);
 			asyncResult.AsyncWaitHandle.WaitOne(1000);
 			stream.EndWrite(asyncResult);
-			if (stream.CanRead)
+			if (stream.CanRead && stream.DataAvailable)
 			{
 				// Reads NetworkStream into a byte buffer.
 				var readFromBytes = stream.Read(data, 0, data.Length);
@@ -254,8 +254,7 @@ namespace zaldeVan.IHE.ITI.ATNA.SecureNode.Helper
 
 		private static bool CertificateValidationCallBack(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
 		{
-			if ((sslPolicyErrors == SslPolicyErrors.None) ||
-				(sslPolicyErrors == SslPolicyErrors.RemoteCertificateNameMismatch))
+			if (sslPolicyErrors == SslPolicyErrors.None)
 			{
 				return true;
 			}
