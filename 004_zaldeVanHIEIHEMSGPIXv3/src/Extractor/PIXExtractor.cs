@@ -103,7 +103,7 @@ namespace zaldeVan.HIE.IHE.MSG.PIXv3.Extractor
             II[] idPatient = null;
             // Both "CA" and "AA" count as success here and fall through to the query response
             // code.
-            if (ackResult != "CA" && ackResult != "AA" && PIXQueryResSchema.acknowledgement[0].acknowledgementDetail != null && !string.IsNullOrEmpty(PIXQueryResSchema.acknowledgement[0].acknowledgementDetail[0].text.Text[0]))
+            if (ackResult != "CA" && ackResult != "AA")
             {
                 try
                 {
