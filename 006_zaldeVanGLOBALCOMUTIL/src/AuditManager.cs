@@ -50,11 +50,11 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             auditMessageContent.ReqMessage = reqMessage;
             auditMessageContent.RespMessage = respMessage;
             auditMessageContent.ErrLogPath = errLogPath;
-            // arrEndpoint must be "host:port" when given. Without a colon, Split(':')[1] throws
-            // IndexOutOfRangeException here, on the caller's thread. An IPv6 literal would be
+            // arrEndpoint is "host:port" or just "host" when given. Without a colon the port is
+            // left empty and the fallback port is used later. An IPv6 literal would be
             // split at its first colon.
             auditMessageContent.SocketServerIP = string.IsNullOrEmpty(arrEndpoint) ? string.Empty : arrEndpoint.Split(':')[0];
-            auditMessageContent.SocketServerPort = string.IsNullOrEmpty(arrEndpoint) ? string.Empty : arrEndpoint.Split(':')[1];
+            auditMessageContent.SocketServerPort = string.IsNullOrEmpty(arrEndpoint) || arrEndpoint.Split(':').Length < 2 ? string.Empty : arrEndpoint.Split(':')[1];
             auditMessageContent.MachineName = machineName;
             auditMessageContent.UserId = userId;
             auditMessageContent.InstitutionOid = institutionOid;
