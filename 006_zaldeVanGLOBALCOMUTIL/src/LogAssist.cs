@@ -129,11 +129,18 @@ namespace zaldeVan.GLOBAL.COM.UTIL
 
             // Year and month are read when the worker runs, not when TransLogWrite was called. A
             // log queued just before month end can land in the next month's folder.
-            log.directoryPath = Path.Combine(log.directoryPath, Path.Combine(DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM")));
-
-            if (!Directory.Exists(log.directoryPath))
+            try
             {
-                Directory.CreateDirectory(log.directoryPath);
+                log.directoryPath = Path.Combine(log.directoryPath, Path.Combine(DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM")));
+
+                if (!Directory.Exists(log.directoryPath))
+                {
+                    Directory.CreateDirectory(log.directoryPath);
+                }
+            }
+            catch (Exception ex)
+            {
+                return;
             }
 
             string fileName = string.Format("{0}_{1}_{2}_{3}.txt", log.connClientInfo, log.transactionName, log.status, DateTime.Now.ToString("yyyyMMddHHmmssfffffff"));
@@ -260,11 +267,18 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             }
 
 
-            log.directoryPath = Path.Combine(log.directoryPath, Path.Combine(DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM")));
-
-            if (!Directory.Exists(log.directoryPath))
+            try
             {
-                Directory.CreateDirectory(log.directoryPath);
+                log.directoryPath = Path.Combine(log.directoryPath, Path.Combine(DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM")));
+
+                if (!Directory.Exists(log.directoryPath))
+                {
+                    Directory.CreateDirectory(log.directoryPath);
+                }
+            }
+            catch (Exception ex)
+            {
+                return;
             }
 
             string fileName = string.Format("{0}_{1}_{2}_{3}.txt", log.connClientInfo, log.transactionName, log.status, DateTime.Now.ToString("yyyyMMddHHmmssfffffff"));
