@@ -29,7 +29,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             httpWebRequest.Proxy = null;
 
             ServicePointManager.CheckCertificateRevocationList = false;
-            ServicePointManager.ServerCertificateValidationCallback =
+            httpWebRequest.ServerCertificateValidationCallback =
                 ((object obj, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors) =>
 
                     errors == SslPolicyErrors.None ? true : (
@@ -89,7 +89,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             httpWebRequest.Proxy = null;
 
             ServicePointManager.CheckCertificateRevocationList = false;
-            ServicePointManager.ServerCertificateValidationCallback =
+            httpWebRequest.ServerCertificateValidationCallback =
                 ((object obj, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors) =>
 
                     errors == SslPolicyErrors.None ? true : (
@@ -153,7 +153,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             httpWebRequest.Proxy = null;
 
             ServicePointManager.CheckCertificateRevocationList = false;
-            ServicePointManager.ServerCertificateValidationCallback =
+            httpWebRequest.ServerCertificateValidationCallback =
                 ((object obj, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors) =>
 
                     errors == SslPolicyErrors.None ? true : (
@@ -222,7 +222,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             httpWebRequest.Proxy = null;
 
             ServicePointManager.CheckCertificateRevocationList = false;
-            ServicePointManager.ServerCertificateValidationCallback =
+            httpWebRequest.ServerCertificateValidationCallback =
                 ((object obj, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors) =>
 
                     errors == SslPolicyErrors.None ? true : (
@@ -295,7 +295,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             httpWebRequest.Proxy = null;
 
             ServicePointManager.CheckCertificateRevocationList = false;
-            ServicePointManager.ServerCertificateValidationCallback =
+            httpWebRequest.ServerCertificateValidationCallback =
                 ((object obj, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors) =>
 
                     errors == SslPolicyErrors.None ? true : (
