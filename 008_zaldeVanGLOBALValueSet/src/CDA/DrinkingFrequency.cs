@@ -32,7 +32,7 @@ namespace zaldeVan.GLOBAL.ValueSet.CDA
             /// The stored code is compared character by character, so callers must use the constant
             /// rather than retyping the code.
             /// </summary>
-            public const string Code = "LA6270-8 ";
+            public const string Code = "LA6270-8";
             public const string Name = "Never";
         }
 
