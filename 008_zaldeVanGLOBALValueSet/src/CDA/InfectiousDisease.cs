@@ -85,7 +85,7 @@ namespace zaldeVan.GLOBAL.ValueSet.CDA
             /// The property pDIPHTHERIA_Code repeats this literal character for character, so
             /// equality checks match only if both stay identical.
             /// </summary>
-            public const string Code = "H00472471 ";
+            public const string Code = "H00472471";
             public const string Name = "디프테리아";
         }
         public class EMERGING_INFECTIOUS_DISEASE_SYNDROME
@@ -302,7 +302,7 @@ namespace zaldeVan.GLOBAL.ValueSet.CDA
             /// pTUBERCULOSIS_Code mirrors this literal character for character. Comparisons against
             /// codes read from documents depend on the exact string.
             /// </summary>
-            public const string Code = "H01750893 ";
+            public const string Code = "H01750893";
             public const string Name = "결핵";
         }
         public class TULAREMIA
@@ -556,7 +556,7 @@ namespace zaldeVan.GLOBAL.ValueSet.CDA
             {
                 // This mirrors DIPHTHERIA.Code exactly, with every character inside the quotes
                 // kept.
-                return "H00472471 ";
+                return "H00472471";
             }
         }
         public string pDIPHTHERIA_Name
@@ -1135,7 +1135,7 @@ namespace zaldeVan.GLOBAL.ValueSet.CDA
             {
                 // This mirrors TUBERCULOSIS.Code exactly, with every character inside the quotes
                 // kept.
-                return "H01750893 ";
+                return "H01750893";
             }
         }
         public string pTUBERCULOSIS_Name
