@@ -85,9 +85,8 @@ namespace zaldeVan.HIE.HL7.CDA.Validator.Helper
             }
             DateTime dt;
             // Requires at least 14 characters; characters 8 to 13 (zero-based) must form a yyMMdd
-            // date, e.g. "1234567824013100" checks "240131". A shorter value throws
-            // ArgumentOutOfRangeException from Substring rather than returning false.
-            if (!System.DateTime.TryParseExact(value.Substring(8, 6), "yyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out dt))
+            // date, e.g. "1234567824013100" checks "240131". A shorter value returns false.
+            if (value.Length < 14 || !System.DateTime.TryParseExact(value.Substring(8, 6), "yyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out dt))
             {
 
                 bResult = false;
