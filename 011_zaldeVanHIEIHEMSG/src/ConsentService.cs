@@ -141,11 +141,12 @@ namespace zaldeVan.HIE.IHE.MSG
         #endregion
 
         /// <summary>
-        /// Every constructor registers the resolver. Each new instance adds another handler to the
-        /// same AppDomain, and none is ever removed.
+        /// Every constructor registers the resolver. The handler is static and is removed before
+        /// it is added, so the AppDomain holds at most one copy and no instance.
         /// </summary>
         public ConsentService()
         {
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             ReqModelGetConsentStatus = new GetConsentStatusRequestObject();
             ReqModelAddConsent = new AddConsentRequestObject();
@@ -179,6 +180,7 @@ namespace zaldeVan.HIE.IHE.MSG
             string logPath,
             string assemblyName)
         {
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             ReqModelGetConsentStatus = new GetConsentStatusRequestObject();
             ReqModelAddConsent = new AddConsentRequestObject();
@@ -207,6 +209,7 @@ namespace zaldeVan.HIE.IHE.MSG
             string assemblyName,
             string arrEndpoint)
         {
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             ReqModelGetConsentStatus = new GetConsentStatusRequestObject();
             ReqModelAddConsent = new AddConsentRequestObject();
@@ -226,7 +229,7 @@ namespace zaldeVan.HIE.IHE.MSG
         /// folder instead, so without this the JSON entry points could fail to bind. Returning null
         /// lets other resolvers or the default load failure proceed.
         /// </summary>
-        private Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
+        private static Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
         {
             if (args.Name.Contains("Newtonsoft"))
             {
@@ -657,9 +660,10 @@ namespace zaldeVan.HIE.IHE.MSG
 
                 foreach (string cda in xmlCdas)
                 {
-                    // The flag is reset for every document, so the check below reflects only the
-                    // last CDA in the list. If the list is empty, the flag stays false and the
-                    // request is rejected.
+                    // The flag is reset for every document, and the loop stops at the first
+                    // non-consent CDA, so the check below requires every CDA to be a consent
+                    // document. If the list is empty, the flag stays false and the request is
+                    // rejected.
                     isConsentCdaDoc = false;
                     // Loading into InnerXml throws XmlException for malformed input. That
                     // exception is not an ArgumentException, so it surfaces through the general
@@ -683,6 +687,10 @@ namespace zaldeVan.HIE.IHE.MSG
                         {
                             isConsentCdaDoc = true;
                         }
+                    }
+                    if (isConsentCdaDoc == false)
+                    {
+                        break;
                     }
                 }
 
