@@ -34,6 +34,7 @@ namespace zaldeVan.HIE.IHE.MSG
         #region Not Http : Domain Model
         // [resolve assembly load issue] https://stackoverflow.com/questions/2174902/appdomain-assemblyresolve-doesnt-fire
         AppDomain currentDomain = AppDomain.CurrentDomain;
+        static int resolveHandlerAdded;
 
         MessagingXDSb xdsb = new MessagingXDSb();
         CdaDocumentLibrary cdaDocLib;
@@ -90,9 +91,10 @@ namespace zaldeVan.HIE.IHE.MSG
 
         public DocumentExchangeService()
         {
-            // Each constructor subscribes the handler again on the shared AppDomain, so each
-            // instance adds one more subscription that is never removed.
-            currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
+            // The static handler is subscribed once on the shared AppDomain, however many
+            // instances are created.
+            if (Interlocked.CompareExchange(ref resolveHandlerAdded, 1, 0) == 0)
+                currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
 
             ReqModelGenerateCDA = new GenerateCDARequestObject();
             ReqModelGetDocumentMetaInfo = new GetDocumentMetaInfoRequestObject();
@@ -121,7 +123,8 @@ namespace zaldeVan.HIE.IHE.MSG
             string url_AddNotificationInfoService, string url_AddReferralStatusService,
             bool logSaveEnable, string logPath, string assemblyName)
         {
-            currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
+            if (Interlocked.CompareExchange(ref resolveHandlerAdded, 1, 0) == 0)
+                currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
 
             ReqModelGenerateCDA = new GenerateCDARequestObject();
             ReqModelGetDocumentMetaInfo = new GetDocumentMetaInfoRequestObject();
@@ -153,7 +156,8 @@ namespace zaldeVan.HIE.IHE.MSG
             string url_AddNotificationInfoService, string url_AddReferralStatusService,
             bool logSaveEnable, string logPath, string assemblyName, string arrEndpoint)
         {
-            currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
+            if (Interlocked.CompareExchange(ref resolveHandlerAdded, 1, 0) == 0)
+                currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
 
             ReqModelGenerateCDA = new GenerateCDARequestObject();
             ReqModelGetDocumentMetaInfo = new GetDocumentMetaInfoRequestObject();
@@ -184,7 +188,7 @@ namespace zaldeVan.HIE.IHE.MSG
         /// folder, so the host process need not ship it. Any other failed assembly returns null and
         /// fails as usual.
         /// </summary>
-        private Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
+        private static Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
         {
             if (args.Name.Contains("Newtonsoft"))
             {
