@@ -23,6 +23,8 @@ namespace zaldeVan.HIE.IHE.MSG
     {
         #region Fields
         private AppDomain currentDomain = AppDomain.CurrentDomain;
+        private static readonly object resolveHandlerLock = new object();
+        private static bool resolveHandlerAdded = false;
         private string URL_AddReferralStatusService = string.Empty;
         private string senderCertPath = string.Empty;
         private string senderCertPassword = string.Empty;
@@ -88,9 +90,16 @@ namespace zaldeVan.HIE.IHE.MSG
         public DocumentSummaryService()
         {
             // A COM host resolves dependencies from its own folder, not this assembly's. The
-            // handler lets Newtonsoft.Json load from the folder next to this DLL. Each new
-            // instance subscribes again.
-            currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
+            // handler lets Newtonsoft.Json load from the folder next to this DLL. It is
+            // subscribed once per process.
+            lock (resolveHandlerLock)
+            {
+                if (!resolveHandlerAdded)
+                {
+                    currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
+                    resolveHandlerAdded = true;
+                }
+            }
             ReqModelGetMedicalHistory = new GetMedicalHistoryRequestObject();
             ReqModelGetSelfHealthCareInformation = new GetSelfHealthCareInformationRequestObject();
         }
