@@ -115,10 +115,9 @@ namespace zaldeVan.HIE.IHE.MSG {
 
         #region Construct
         public EmergencyExchangeService() {
-            // Each instance adds its own handler to the process-wide AssemblyResolve event and
-            // never removes it. Every constructed instance therefore stays reachable and adds one
-            // more handler.
-            currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
+            // The handler is added to the process-wide AssemblyResolve event once per process,
+            // whichever constructor runs first. It holds no reference to any instance.
+            AddResolveHandler();
             ReqModelAddDocumentER = new AddDocumentERRequestObject();
         }
         /// <summary>
@@ -136,7 +135,7 @@ namespace zaldeVan.HIE.IHE.MSG {
         public EmergencyExchangeService(string senderCertPath, string senderCertPassword
                                         , string url_ProvideAndRegisterDocumentSetService, string url_AddNotificationInfoService
                                         , bool logSaveEnable, string logPath, string assemblyName) {
-            currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
+            AddResolveHandler();
             ReqModelAddDocumentER = new AddDocumentERRequestObject();
             this.senderCertPath = senderCertPath;
             this.senderCertPassword = senderCertPassword;
@@ -153,7 +152,7 @@ namespace zaldeVan.HIE.IHE.MSG {
         public EmergencyExchangeService(string senderCertPath, string senderCertPassword
                                         , string url_ProvideAndRegisterDocumentSetService, string url_AddNotificationInfoService
                                         , bool logSaveEnable, string logPath, string assemblyName, string arrEndpoint) {
-            currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
+            AddResolveHandler();
             ReqModelAddDocumentER = new AddDocumentERRequestObject();
             this.senderCertPath = senderCertPath;
             this.senderCertPassword = senderCertPassword;
@@ -172,13 +171,25 @@ namespace zaldeVan.HIE.IHE.MSG {
         /// to the copy shipped beside this library. Every other name returns null so normal probing
         /// continues.
         /// </summary>
-        private Assembly MyResolveEventHandler(Object sender, ResolveEventArgs args) {
+        private static Assembly MyResolveEventHandler(Object sender, ResolveEventArgs args) {
             if (args.Name.Contains("Newtonsoft")) {
                 string NewtonsoftDllPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + "Newtonsoft.Json.dll";
                 Assembly MyAssembly = Assembly.LoadFrom(NewtonsoftDllPath);
                 return MyAssembly;
             } else {
                 return null;
+            }
+        }
+
+        private static readonly object resolveHandlerLock = new object();
+        private static bool resolveHandlerAdded = false;
+
+        private static void AddResolveHandler() {
+            lock (resolveHandlerLock) {
+                if (!resolveHandlerAdded) {
+                    AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
+                    resolveHandlerAdded = true;
+                }
             }
         }
 
