@@ -64,6 +64,40 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
                 return Library;
             }
         }
+        /// <summary>
+        /// Closes a factory made for a single call and releases the client certificate it loaded.
+        /// </summary>
+        private static void ReleaseFactory(ChannelFactory<IRegistryService> channelFactory)
+        {
+            if (channelFactory == null)
+            {
+                return;
+            }
+            X509Certificate2 certificate = channelFactory.Credentials.ClientCertificate.Certificate;
+            try
+            {
+                if (channelFactory.State == CommunicationState.Faulted)
+                {
+                    channelFactory.Abort();
+                }
+                else
+                {
+                    channelFactory.Close();
+                }
+            }
+            catch (CommunicationException)
+            {
+                channelFactory.Abort();
+            }
+            catch (TimeoutException)
+            {
+                channelFactory.Abort();
+            }
+            if (certificate != null)
+            {
+                certificate.Reset();
+            }
+        }
         #region RegistryStoredQuery
         /// <summary>
         /// Sends a stored query and returns the response body as XML text that begins with a UTF-8
@@ -72,6 +106,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
         /// </summary>
         internal string RegistryStoredQuery(string requestMessage, string endPointURL, string senderCertificatePath, string certPassword, string TRST_ID = "")
         {
+            ChannelFactory<IRegistryService> channelFactory = null;
             string result = string.Empty;
             XmlDocument xmldoc = new XmlDocument();
             XmlDocument xResult = new XmlDocument();
@@ -91,7 +126,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
 
                 // A new factory and a freshly loaded certificate on every call keep calls with
                 // different endpoints or certificates apart, though each call pays for the load.
-                ChannelFactory<IRegistryService> channelFactory = new ChannelFactory<IRegistryService>(LibraryManager.Binding, new System.ServiceModel.EndpointAddress(endPointURL));
+                channelFactory = new ChannelFactory<IRegistryService>(LibraryManager.Binding, new System.ServiceModel.EndpointAddress(endPointURL));
                 channelFactory.Credentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
 
                 try
@@ -151,6 +186,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
                 {
                     nodeReader.Close();
                 }
+                ReleaseFactory(channelFactory);
             }
         }
         #endregion
@@ -160,6 +196,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
         /// </summary>
         internal string RegisterDocumentSet(string requestMessage, string endPointURL, string senderCertificatePath, string certPassword, string TRST_ID = "")
         {
+            ChannelFactory<IRegistryService> channelFactory = null;
             string result = string.Empty;
             XmlDocument xmldoc = new XmlDocument();
             XmlDocument xResult = new XmlDocument();
@@ -173,7 +210,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
                 nodeReader = new XmlNodeReader(xmldoc);
                 inSoap = Message.CreateMessage(MessageVersion.Soap12WSAddressing10, "urn:ihe:iti:2007:RegisterDocumentSet-b", nodeReader);
 
-                ChannelFactory<IRegistryService> channelFactory = new ChannelFactory<IRegistryService>(LibraryManager.Binding, new System.ServiceModel.EndpointAddress(endPointURL));
+                channelFactory = new ChannelFactory<IRegistryService>(LibraryManager.Binding, new System.ServiceModel.EndpointAddress(endPointURL));
                 channelFactory.Credentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
                 
                 try
@@ -223,6 +260,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
                 {
                     nodeReader.Close();
                 }
+                ReleaseFactory(channelFactory);
             }
         }
         #endregion
@@ -232,6 +270,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
         /// </summary>
         internal string UpdateDocumentSet(string requestMessage, string endPointURL, string senderCertificatePath, string certPassword, string TRST_ID = "")
         {
+            ChannelFactory<IRegistryService> channelFactory = null;
             string result = string.Empty;
             XmlDocument xmldoc = new XmlDocument();
             XmlDocument xResult = new XmlDocument();
@@ -245,7 +284,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
                 nodeReader = new XmlNodeReader(xmldoc);
                 inSoap = Message.CreateMessage(MessageVersion.Soap12WSAddressing10, "urn:ihe:iti:2010:UpdateDocumentSet", nodeReader);
 
-                ChannelFactory<IRegistryService> channelFactory = new ChannelFactory<IRegistryService>(LibraryManager.Binding, new System.ServiceModel.EndpointAddress(endPointURL));
+                channelFactory = new ChannelFactory<IRegistryService>(LibraryManager.Binding, new System.ServiceModel.EndpointAddress(endPointURL));
                 channelFactory.Credentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
 
                 try
@@ -295,6 +334,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
                 {
                     nodeReader.Close();
                 }
+                ReleaseFactory(channelFactory);
             }
         }
         #endregion
