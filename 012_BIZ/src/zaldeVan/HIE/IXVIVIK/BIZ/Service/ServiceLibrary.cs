@@ -16,18 +16,21 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
     internal class ServiceLibrary : ServerCertificateValidation
     {
         private static ServiceLibrary Library;
+        private static readonly object SyncRoot = new object();
         internal WSHttpBinding Binding;
         public ServiceLibrary() : base()
         {
         }
         /// <summary>
-        /// Lazily builds one shared binding; the null check has no lock, so two threads arriving
-        /// first may each build an instance and one replaces the other.
+        /// Lazily builds one shared binding; the null check and the build run under a lock, so
+        /// only one instance is built and it is seen only once configured.
         /// </summary>
         public static ServiceLibrary LibraryManager
         {
             get
             {
+                lock (SyncRoot)
+                {
                 if (Library == null)
                 {
                     Library = new ServiceLibrary();
@@ -67,6 +70,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
                     Library.Binding.Security.Message.ClientCredentialType = MessageCredentialType.None;
                 }
                 return Library;
+                }
             }
         }
         #region PIXPDQ Service = Patient Demographic Supplier
@@ -77,6 +81,8 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
         /// </summary>
         internal T GetServiceChannel<T>(Message inSoap, string endPointURL, string senderCertificatePath, string certPassword, WSMessageEncoding messageEncoding, HttpClientCredentialType clientCredentialType = HttpClientCredentialType.Certificate)
         {
+            lock (SyncRoot)
+            {
             LibraryManager.Binding.MessageEncoding = messageEncoding;
             LibraryManager.Binding.Security.Transport.ClientCredentialType = clientCredentialType;
 
@@ -96,6 +102,7 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
                 throw new System.Security.Cryptography.CryptographicException(string.Format("{0}:{1}", "Client certificate open error", ex.Message));
             }
             return channelFactory.CreateChannel();
+            }
         }
         #endregion
     }
