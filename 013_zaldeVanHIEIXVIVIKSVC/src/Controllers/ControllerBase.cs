@@ -177,10 +177,23 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
         {
             TransLogStringModel tls = param as TransLogStringModel;
 
-            string reqObjXml = XmlSerializer<T>.ObjectToXmlString((T)tls.reqObj);
-            string respObjXml = XmlSerializer<U>.ObjectToXmlString((U)tls.respObj);
-            TransLogService.TransLogClient proxy = new TransLogService.TransLogClient(TransLogBinding, new EndpointAddress(Endpoint_TransLog));
-            proxy.LogString(tls.transactionID, tls.bizId, tls.level, tls.transCd, tls.applicationName, tls.reqIP, tls.transTime, reqObjXml, tls.reqStatus, respObjXml, tls.message, tls.status);
+            try
+            {
+                string reqObjXml = XmlSerializer<T>.ObjectToXmlString((T)tls.reqObj);
+                string respObjXml = XmlSerializer<U>.ObjectToXmlString((U)tls.respObj);
+                TransLogService.TransLogClient proxy = new TransLogService.TransLogClient(TransLogBinding, new EndpointAddress(Endpoint_TransLog));
+                proxy.LogString(tls.transactionID, tls.bizId, tls.level, tls.transCd, tls.applicationName, tls.reqIP, tls.transTime, reqObjXml, tls.reqStatus, respObjXml, tls.message, tls.status);
+            }
+            catch (Exception exp)
+            {
+                try
+                {
+                    LogAssist.TransLogWrite<T, U>("LogFailure", exp.Message + exp.StackTrace, tls.reqObj, tls.respObj, ConfigurationManager.AppSettings["TransLogPath"], tls.reqIP, assemblyName + "-" + (tls.bizId ?? tls.transCd));
+                }
+                catch (Exception)
+                {
+                }
+            }
         }
 
         internal static HttpResponseMessage ExceptionHandling<T>(Exception e, bool isBizStart, string TRST_ID, string serviceName, string operationName, T obj)
