@@ -1,6 +1,7 @@
 using zaldeVan.HIE.IXVIVIK.BIZ;
 using System;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
 using zaldeVan.GLOBAL.Model.COM.CPX;
@@ -278,9 +279,9 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
 
                 ControllerBase.TransLogBizStart(TransactionID, methodInfo.ReflectedType.Name.Replace("Controller", ""), methodInfo.Name, obj);
                 result = bl.GetAttachmentLogic(TransactionID, obj, ControllerBase.GetInstitutionOidInHttpHeader(Request));
-                // For Swagger calls, the attachment that came back is also written to TestData so
-                // it can be inspected. This is skipped when there is no RetrieveResponseObject.
-                if (Request.Headers.Referrer != null && Request.Headers.Referrer.AbsoluteUri.ToLower().Contains("swagger") && result.RetrieveResponseObject != null)
+                // For Swagger calls made from the local machine, the attachment that came back is
+                // also written to TestData so it can be inspected. This is skipped when there is no RetrieveResponseObject.
+                if (Request.IsLocal() && Request.Headers.Referrer != null && Request.Headers.Referrer.AbsoluteUri.ToLower().Contains("swagger") && result.RetrieveResponseObject != null)
                 {
                     // The file name is DocumentUniqueId plus the extension that ControllerBase
                     // maps from the MIME type. GetFullPath resolves any ".." segments before the
