@@ -21,7 +21,7 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
             }
             else
             {
-                return Index();
+                return View("Index");
             }
         }
     }
