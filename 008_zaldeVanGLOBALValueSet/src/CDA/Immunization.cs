@@ -19,11 +19,11 @@ namespace zaldeVan.GLOBAL.ValueSet.CDA
 		public class DIPHTHERIA
 		{
 			/// <summary>
-			/// Some codes and names carry a trailing space, and others do not. The properties
+			/// Some names carry a trailing space, and others do not. The properties
 			/// return them exactly as stored, so any code that compares or concatenates these
 			/// values sees the space.
 			/// </summary>
-			public const string Code = "H00472471 ";
+			public const string Code = "H00472471";
 			public const string Name = "디프테리아 ";
 		}
 
@@ -47,11 +47,7 @@ namespace zaldeVan.GLOBAL.ValueSet.CDA
 
 		public class HEPATITIS_B
 		{
-			/// <summary>
-			/// This code and TUBERCULOSIS.Code end with a space, while most others do not. Any
-			/// caller that matches codes by exact string equality must supply the same text.
-			/// </summary>
-			public const string Code = "H00750835 ";
+			public const string Code = "H00750835";
 			public const string Name = "B형간염 ";
 		}
 
@@ -135,7 +131,7 @@ namespace zaldeVan.GLOBAL.ValueSet.CDA
 
 		public class TUBERCULOSIS
 		{
-			public const string Code = "H01750893 ";
+			public const string Code = "H01750893";
 			public const string Name = "결핵 ";
 		}
 
@@ -267,10 +263,6 @@ namespace zaldeVan.GLOBAL.ValueSet.CDA
 		public string pTETANUS_Name
 		{ get { return Immunization.TETANUS.Name; } }
 
-		/// <summary>
-		/// The value comes back with its trailing space, because the property returns the const
-		/// unchanged.
-		/// </summary>
 		public string pTUBERCULOSIS_Code
 		{ get { return Immunization.TUBERCULOSIS.Code; } }
 
