@@ -98,6 +98,7 @@ namespace zaldeVan.HIE.IHE.MSG
         {
             // Newtonsoft.Json is resolved through this handler because, under COM, the host
             // process's probing path may not include this assembly's folder.
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             ReqEmergencyDocumentMetaInfo = new GetEmergencyDocumentMetaInfoRequestObject();
             ReqSummaryMedicalHistory = new GetSummaryMedicalHistoryRequestObject();
@@ -114,6 +115,7 @@ namespace zaldeVan.HIE.IHE.MSG
 
         public EmergencyHIESupportService(string senderCertPath, string senderCertPassword, string url_PIXManagerService, string url_RegistryStoredQueryService, string url_AddReasonEmergencyQueryService, string url_GetSummaryMedicalHistoryService, bool logSaveEnable, string logPath, string assemblyName)
         {
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             ReqEmergencyDocumentMetaInfo = new GetEmergencyDocumentMetaInfoRequestObject();
             ReqSummaryMedicalHistory = new GetSummaryMedicalHistoryRequestObject();
@@ -136,6 +138,7 @@ namespace zaldeVan.HIE.IHE.MSG
         /// </summary>
         public EmergencyHIESupportService(string senderCertPath, string senderCertPassword, string url_PIXManagerService, string url_RegistryStoredQueryService, string url_AddReasonEmergencyQueryService, string url_GetSummaryMedicalHistoryService, bool logSaveEnable, string logPath, string assemblyName, string arrEndpoint)
         {
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             ReqEmergencyDocumentMetaInfo = new GetEmergencyDocumentMetaInfoRequestObject();
             ReqSummaryMedicalHistory = new GetSummaryMedicalHistoryRequestObject();
@@ -154,7 +157,7 @@ namespace zaldeVan.HIE.IHE.MSG
             this.arrEndpoint = arrEndpoint;
         }
 
-        private Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
+        private static Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
         {
             // Only Newtonsoft is redirected. Returning null lets other resolve handlers or the
             // default failure take over.

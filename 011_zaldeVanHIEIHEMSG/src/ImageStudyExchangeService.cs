@@ -77,6 +77,7 @@ namespace zaldeVan.HIE.IHE.MSG
         public ImageStudyExchangeService()
         {
             //Dependency 파일을 리플렉션을 이용해서 읽어온다.
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
            
             /* Model 초기화 */
@@ -108,6 +109,7 @@ namespace zaldeVan.HIE.IHE.MSG
                                         bool logSaveEnable, string logPath, string assemblyName, string arrEndpoint)
         {
             //Dependency 파일을 리플렉션을 이용해서 읽어온다.
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             
             /* Model 초기화 */
@@ -140,7 +142,7 @@ namespace zaldeVan.HIE.IHE.MSG
 
         #region Method
 
-        private Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
+        private static Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
         {
             if (args.Name.Contains("Newtonsoft"))
             {

@@ -87,14 +87,15 @@ namespace zaldeVan.HIE.IHE.MSG
 		/// </summary>
 		public NotificationService()
 		{
-			// Registered per instance, so each new NotificationService adds another handler to the
-			// process-wide AssemblyResolve event.
+			// The static handler is removed before it is added, so the process-wide AssemblyResolve
+			// event holds at most one copy.
+			currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
 			currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
 			ReqModelAddNotificationInfo = new AddDocumentRequestObject();
 			ReqModelAddReferralStatus = new ReferralStatus();
 		}
 
-		private Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
+		private static Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
 		{
 			//This handler is called only when the common language runtime tries to bind to the assembly and fails. 
 			

@@ -108,8 +108,9 @@ namespace zaldeVan.HIE.IHE.MSG
 
         public PatientInfoService()
         {
-            // Every instance adds another AssemblyResolve handler to the AppDomain. None is ever
-            // removed, so each handler keeps its instance reachable for the life of the domain.
+            // The static handler is removed before it is added, so the AppDomain holds at most
+            // one copy and no instance.
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             this.ReqModel = new PIXGenerateRequestObject();
         }
@@ -138,6 +139,7 @@ namespace zaldeVan.HIE.IHE.MSG
         {
             // These constructors repeat the handler registration instead of chaining to the
             // default constructor. Any change to that setup has to be made in all three.
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             this.ReqModel = new PIXGenerateRequestObject();
             this.senderCertPath = senderCertPath;
@@ -162,6 +164,7 @@ namespace zaldeVan.HIE.IHE.MSG
         /// <param name="arrEndpoint">배열로 콤마(,) 구분으로 할당된 로컬 서버 endpoint</param>
         public PatientInfoService(string senderCertPath, string senderCertPassword, string url_PIXManagerService, bool logSaveEnable, string logPath, string assemblyName, string arrEndpoint)
         {
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
             this.ReqModel = new PIXGenerateRequestObject();
             this.senderCertPath = senderCertPath;
@@ -181,7 +184,7 @@ namespace zaldeVan.HIE.IHE.MSG
         /// <param name="sender"></param>
         /// <param name="args">문제가 발생된 assembly 정보</param>
         /// <returns></returns>
-        private Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
+        private static Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
         {
             // Any assembly name containing "Newtonsoft" is loaded from Newtonsoft.Json.dll beside
             // this DLL. Under COM, the host's probing path may not include this DLL's folder.

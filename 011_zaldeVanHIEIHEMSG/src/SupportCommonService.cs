@@ -189,6 +189,7 @@ namespace zaldeVan.HIE.IHE.MSG
         /// </summary>
         public SupportCommonService()
         {
+            currentDomain.AssemblyResolve -= new ResolveEventHandler(MyResolveEventHandler);
             currentDomain.AssemblyResolve += new ResolveEventHandler(MyResolveEventHandler);
         }
 
@@ -197,7 +198,7 @@ namespace zaldeVan.HIE.IHE.MSG
         /// 서비스에서는 라이브러리 참조 설정을 모두 복사가 필요 한듯.
         /// http://stackoverflow.com/questions/18590158/newtonsoft-json-not-found-in-plugin
         /// </summary>
-        private System.Reflection.Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
+        private static System.Reflection.Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
         {
             if (args.Name.Contains("Newtonsoft"))
             {
