@@ -128,8 +128,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
 
             System.ServiceModel.Channels.Message responseSoapMessage;
 
-            // A new factory is built for each call from the shared binding; it is never closed
-            // here.
+            // A new factory is built for each call from the shared binding; it and its client
+            // certificate are closed when the call returns.
             ChannelFactory<IRegistryService> channelFactory = new ChannelFactory<IRegistryService>(LibraryManager.Binding, new EndpointAddress(endPointURL));
             // Revocation of the server certificate is not checked for this factory.
             channelFactory.Credentials.ServiceCertificate.Authentication.RevocationMode = X509RevocationMode.NoCheck;
@@ -143,6 +143,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
             }
             IRegistryService channel = channelFactory.CreateChannel();
 
+            using (channelFactory)
+            using (channelFactory.Credentials.ClientCertificate.Certificate)
             // The header must be added inside the scope and before the call, because
             // OperationContext.Current is bound to this channel only within the scope.
             using (new OperationContextScope((IContextChannel)channel))
@@ -203,6 +205,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
 
             IRegistryService channel = channelFactory.CreateChannel();
 
+            using (channelFactory)
+            using (channelFactory.Credentials.ClientCertificate.Certificate)
             using (new OperationContextScope((IContextChannel)channel))
             {
 
@@ -257,6 +261,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
             }
             IRegistryService channel = channelFactory.CreateChannel();
 
+            using (channelFactory)
+            using (channelFactory.Credentials.ClientCertificate.Certificate)
             using (new OperationContextScope((IContextChannel)channel))
             {
                 if (!string.IsNullOrEmpty(TRST_ID))
