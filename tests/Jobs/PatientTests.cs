@@ -65,6 +65,18 @@ namespace zaldeVan.Tests.Jobs
             Assert.Equal(new[] { "ITI-41 110106", "ITI-44 110110", "ITI-45 110112", "ITI-45 110112" }, stubs.Audits(patient.ReqInfo.UserId, 4).OrderBy(a => a));
         }
 
+        // Every CDA of the request must be a consent document, not only the last one.
+        [Fact]
+        public void AddConsent_ReferralNoteBeforeTheConsent_IsRefused()
+        {
+            AddConsentRequestObject patient = NewPatient();
+            CDAObject consent = patient.CDAObjects[0];
+            patient.CDAObjects = new[] { new CDAObject {
+                DocumentInformation = new DocumentInformationObject { DocumentType = VS.DocumentType.REFERRAL_NOTE.Code, Title = "진료의뢰서" },
+                Author = consent.Author, Custodian = consent.Custodian, Patient = consent.Patient }, consent };
+            Assert.Contains("is not consent CDAObjects", Assert.Throws<ArgumentException>(() => new ConsentServiceBL().AddConsentLogic("T", patient)).Message);
+        }
+
         [Fact]
         public void AddConsentTemp_NewPatient_IsFedAndGetsAnMpiId()
         {

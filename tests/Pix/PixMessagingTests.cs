@@ -70,6 +70,7 @@ namespace zaldeVan.Tests.Pix
         [InlineData("AA", null, "OK", "0a1b2c3d-0000-4000-8000-00000000abcd", "0a1b2c3d-0000-4000-8000-00000000abcd^^^&" + MpiOid + "&ISO")]
         [InlineData("AA", null, "NF", null, "NF")]
         [InlineData("AE", "Unknown domain", "AE", null, "AEUnknown domain")]
+        [InlineData("AE", null, "AE", null, "AE")]
         public void QueryReply_GivesMpiIdNotFoundOrError(string ack, string detail, string responseCode, string mpiId, string expected)
         {
             Assert.Equal(expected, pix.ExtractITI45MPIID(QueryReply(ack, detail, responseCode, mpiId)));

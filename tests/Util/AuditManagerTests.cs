@@ -106,6 +106,14 @@ namespace zaldeVan.Tests.Util
             }
         }
 
+        // An endpoint without a port leaves the port to the fallback; the caller's request does not fail.
+        [Fact]
+        public void ExecuteAudit_EndpointWithoutPort_DoesNotFailTheCaller()
+        {
+            Assert.Null(Record.Exception(() => AuditManager.ExecuteAudit("ITI-41", ProvideAndRegister, "<RegistryResponse status=\"Success\"/>", "Document Source", "R", "0",
+                "HIE_GW", "https://localhost:9443/XDSb/Repository", "", "", null, null, "localhost")));
+        }
+
         static string ErrLog(string dir)
         {
             var sb = new StringBuilder();

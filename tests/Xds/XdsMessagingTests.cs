@@ -183,5 +183,24 @@ namespace zaldeVan.Tests.Xds
 
             Assert.IsType<ArgumentException>(e);
         }
+
+        [Fact]
+        public void Retrieve_PartialSuccessWithAWarning_StillReturnsTheDocuments()
+        {
+            var xdsb = new MessagingXDSb();
+            var pnr = XmlSerializer<ProvideAndRegisterDocumentSetRequestType>.Deserialize(xdsb.GenerateITI41Message(Submission()));
+            var cda = xdsb.ExtractITI18DocumentEntry2(RegistryAnswer(pnr)).Single(e => e.MimeType == "text/xml");
+            var answer = XmlSerializer<RetrieveDocumentSetResponseType>.Deserialize(RepositoryAnswer(pnr, xdsb.GenerateITI43MessageByModel(new DocumentEntryModel[] { cda })));
+            answer.RegistryResponse = new RegistryResponseType
+            {
+                status = "urn:ihe:iti:2007:ResponseStatusType:PartialSuccess",
+                RegistryErrorList = new RegistryErrorList { RegistryError = new[] { new RegistryError
+                    { errorCode = "XDSDocumentUniqueIdError", codeContext = "ctx", severity = "urn:oasis:names:tc:ebxml-regrep:ErrorSeverityType:Warning" } } }
+            };
+
+            var retrieved = xdsb.ExtractITI43CDAListInfo(XmlSerializer<RetrieveDocumentSetResponseType>.Serialize(answer)).RetrieveResponseList;
+
+            Assert.Equal(DocId, retrieved.Single().DocumentUniqueId);
+        }
     }
 }
