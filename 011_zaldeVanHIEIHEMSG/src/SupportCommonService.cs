@@ -2251,7 +2251,6 @@ namespace zaldeVan.HIE.IHE.MSG
             ServicePointManager.ServerCertificateValidationCallback =
                 delegate (object obj, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, SslPolicyErrors errors)
                 {
-                    // APPD-4322, APPD-4332
                     // 서버 인증서 검증 (SSL 처리)
                     if (errors == SslPolicyErrors.None)
                     {
