@@ -51,8 +51,8 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
                     Binding.OpenTimeout = new TimeSpan(0, 0, 20);
                     Binding.ReceiveTimeout = new TimeSpan(0, 1, 0);
                     Binding.SendTimeout = new TimeSpan(0, 1, 0);
-                    Binding.MaxBufferPoolSize = 2147483647;// Int32.MaxValue;
-                    Binding.MaxReceivedMessageSize = 2147483647;// Int32.MaxValue;
+                    Binding.MaxBufferPoolSize = Int32.MaxValue;
+                    Binding.MaxReceivedMessageSize = Int32.MaxValue;
                     Binding.ReaderQuotas.MaxDepth = Int32.MaxValue;
                     Binding.ReaderQuotas.MaxStringContentLength = Int32.MaxValue;
                     Binding.ReaderQuotas.MaxArrayLength = Int32.MaxValue;

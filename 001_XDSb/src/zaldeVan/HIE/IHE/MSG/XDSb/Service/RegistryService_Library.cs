@@ -83,17 +83,17 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
                     Library.Binding.AllowCookies = false;
                     Library.Binding.TransactionFlow = false;
                     Library.Binding.HostNameComparisonMode = HostNameComparisonMode.StrongWildcard;
-                    // 2147483647 is Int32.MaxValue, so message size and reader quotas are
+                    // Message size and reader quotas are Int32.MaxValue, so they are
                     // effectively unbounded and large registry responses are not rejected.
-                    Library.Binding.MaxBufferPoolSize = 2147483647;
-                    Library.Binding.MaxReceivedMessageSize = 2147483647;
+                    Library.Binding.MaxBufferPoolSize = Int32.MaxValue;
+                    Library.Binding.MaxReceivedMessageSize = Int32.MaxValue;
                     Library.Binding.MessageEncoding = WSMessageEncoding.Text;
                     Library.Binding.TextEncoding = System.Text.Encoding.UTF8;
-                    Library.Binding.ReaderQuotas.MaxDepth = 2147483647;
-                    Library.Binding.ReaderQuotas.MaxStringContentLength = 2147483647;
-                    Library.Binding.ReaderQuotas.MaxArrayLength = 2147483647;
-                    Library.Binding.ReaderQuotas.MaxBytesPerRead = 2147483647;
-                    Library.Binding.ReaderQuotas.MaxNameTableCharCount = 2147483647;
+                    Library.Binding.ReaderQuotas.MaxDepth = Int32.MaxValue;
+                    Library.Binding.ReaderQuotas.MaxStringContentLength = Int32.MaxValue;
+                    Library.Binding.ReaderQuotas.MaxArrayLength = Int32.MaxValue;
+                    Library.Binding.ReaderQuotas.MaxBytesPerRead = Int32.MaxValue;
+                    Library.Binding.ReaderQuotas.MaxNameTableCharCount = Int32.MaxValue;
                     Library.Binding.ReliableSession.Ordered = true;
                     Library.Binding.ReliableSession.InactivityTimeout = new TimeSpan(0, 1, 0);
                     // Reliable sessions are off, so the Ordered and InactivityTimeout settings

@@ -40,16 +40,16 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb.Service
                     Library.Binding.TransactionFlow = false;
                     Library.Binding.HostNameComparisonMode = HostNameComparisonMode.StrongWildcard;
 
-                    Library.Binding.MaxBufferPoolSize = 2147483647;
-                    Library.Binding.MaxReceivedMessageSize = 2147483647;
+                    Library.Binding.MaxBufferPoolSize = Int32.MaxValue;
+                    Library.Binding.MaxReceivedMessageSize = Int32.MaxValue;
                     Library.Binding.MessageEncoding = WSMessageEncoding.Mtom;
                     Library.Binding.TextEncoding = Encoding.UTF8;
 
-                    Library.Binding.ReaderQuotas.MaxDepth = 2147483647;
-                    Library.Binding.ReaderQuotas.MaxStringContentLength = 2147483647;
-                    Library.Binding.ReaderQuotas.MaxArrayLength = 2147483647;
-                    Library.Binding.ReaderQuotas.MaxBytesPerRead = 2147483647;
-                    Library.Binding.ReaderQuotas.MaxNameTableCharCount = 2147483647;
+                    Library.Binding.ReaderQuotas.MaxDepth = Int32.MaxValue;
+                    Library.Binding.ReaderQuotas.MaxStringContentLength = Int32.MaxValue;
+                    Library.Binding.ReaderQuotas.MaxArrayLength = Int32.MaxValue;
+                    Library.Binding.ReaderQuotas.MaxBytesPerRead = Int32.MaxValue;
+                    Library.Binding.ReaderQuotas.MaxNameTableCharCount = Int32.MaxValue;
 
                     Library.Binding.ReliableSession.Ordered = true;
                     Library.Binding.ReliableSession.InactivityTimeout = TimeSpan.FromMinutes(1);
