@@ -770,8 +770,7 @@ namespace zaldeVan.HIE.IHE.MSG {
         private string[] GetCXi_1_CODE(List<string> slotValueList, string identifierTypeCode) {
             List<string> patientCode = new List<string>();
 
-            List<string> ReferenceIdList = new List<string>();
-            ReferenceIdList = slotValueList.Where(w => w.Contains(identifierTypeCode)).ToList();
+            List<string> ReferenceIdList = slotValueList.Where(w => w.Contains(identifierTypeCode)).ToList();
 
             if (ReferenceIdList != null && ReferenceIdList.Any()) {
                 foreach (string item in ReferenceIdList) {

@@ -268,11 +268,10 @@ namespace zaldeVan.HIE.IHE.MSG
                     throw iti18Exception;
                 }
 
-                ReasonEmergencyQueryModel AddReasonEmergencyQueryObj = new ReasonEmergencyQueryModel();
                 // The request object itself is passed on as the reason-for-query body, so the MPI
                 // ID set below is also written onto ReqEmergencyDocumentMetaInfo until the request
                 // is reset at the end.
-                AddReasonEmergencyQueryObj = ReqEmergencyDocumentMetaInfo;
+                ReasonEmergencyQueryModel AddReasonEmergencyQueryObj = ReqEmergencyDocumentMetaInfo;
                 AddReasonEmergencyQueryObj.MPIId = iti18MPIIDs[0];
                 
                 try

@@ -1753,8 +1753,7 @@ namespace zaldeVan.HIE.IHE.MSG
         private string[] GetCXi_1_CODE(List<string> slotValueList, string identifierTypeCode)
         {
             List<string> codeOutput = new List<string>();
-            List<string> cxStringValues = new List<string>();
-            cxStringValues = slotValueList.Where(w => w.Contains(identifierTypeCode)).ToList();
+            List<string> cxStringValues = slotValueList.Where(w => w.Contains(identifierTypeCode)).ToList();
             if (cxStringValues != null && cxStringValues.Any())
             {
                 foreach (var cxStringValue in cxStringValues)

@@ -1404,8 +1404,7 @@ namespace zaldeVan.HIE.IHE.MSG
             }
 
             // 동의서 템플릿 처리 내용 추가
-            List<string> xmlStringList = new List<string>();
-            xmlStringList = obj.CDAXml.ToList();
+            List<string> xmlStringList = obj.CDAXml.ToList();
             bool isTemplate = false;
 
             // Each string must already have passed TryParseXml above before it is loaded into an

@@ -75,10 +75,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
             }
 
 
-            var iti43message = new RetrieveDocumentSetResponseType();
-            // The reply is parsed a second time, now into the typed response. The instance created
-            // on the line above is discarded.
-            iti43message = XmlSerializer<RetrieveDocumentSetResponseType>.Deserialize(iti43Response);
+            // The reply is parsed a second time, now into the typed response.
+            var iti43message = XmlSerializer<RetrieveDocumentSetResponseType>.Deserialize(iti43Response);
 
             // A reply with no DocumentResponse elements lands here as well as a reply that failed
             // to map.
@@ -190,8 +188,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                 }
             }
 
-            var iti43message = new RetrieveDocumentSetResponseType();
-            iti43message = XmlSerializer<RetrieveDocumentSetResponseType>.Deserialize(iti43Response);
+            var iti43message = XmlSerializer<RetrieveDocumentSetResponseType>.Deserialize(iti43Response);
 
             if (iti43message.DocumentResponse == null)
             {
@@ -278,8 +275,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                 }
             }
 
-            var iti43message = new RetrieveDocumentSetResponseType();
-            iti43message = XmlSerializer<RetrieveDocumentSetResponseType>.Deserialize(iti43Response);
+            var iti43message = XmlSerializer<RetrieveDocumentSetResponseType>.Deserialize(iti43Response);
 
             if (iti43message.DocumentResponse == null)
             {
@@ -354,8 +350,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                 }
             }
 
-            var iti43message = new RetrieveDocumentSetResponseType();
-            iti43message = XmlSerializer<RetrieveDocumentSetResponseType>.Deserialize(iti43Response);
+            var iti43message = XmlSerializer<RetrieveDocumentSetResponseType>.Deserialize(iti43Response);
 
             if (iti43message.DocumentResponse == null)
             {

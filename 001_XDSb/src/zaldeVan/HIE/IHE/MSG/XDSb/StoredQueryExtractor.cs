@@ -281,11 +281,9 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
         private string[] GetCXi_1_CODE(List<string> slotValueList, string identifierTypeCode)
         {
             List<string> cxi_1_code = new List<string>();
-            List<string> values = new List<string>();
-
             // The check is a substring match anywhere in the value, not a comparison of one
             // component.
-            values = slotValueList.Where(w => w.Contains(identifierTypeCode)).ToList();
+            List<string> values = slotValueList.Where(w => w.Contains(identifierTypeCode)).ToList();
             if (values != null && values.Any())
             {
                 foreach (string v in values)

@@ -21,10 +21,9 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
 
             SubmitObjectsRequest request = new SubmitObjectsRequest();
 
-            AssociationType1 updateAvaStatus = new AssociationType1();
             // The association gets a fresh id from MetaGenerator on every call, so two calls never
             // share an association id.
-            updateAvaStatus = CreateAssociationType(MetaGenerator.getUUID(), Vocabulary.ASSOCIATION_TYPE_UpdateAvailabilityStatus, submissionSetUUID, documentEntryUUID);
+            AssociationType1 updateAvaStatus = CreateAssociationType(MetaGenerator.getUUID(), Vocabulary.ASSOCIATION_TYPE_UpdateAvailabilityStatus, submissionSetUUID, documentEntryUUID);
 
             List<SlotType1> slotList = new List<SlotType1>();
             // Both status slots hold exactly one value each; the original status comes first, then
