@@ -137,13 +137,13 @@ namespace zaldeVan.GLOBAL.COM.UTIL
                 string port = string.IsNullOrEmpty(auditMessageContent.SocketServerPort) ?
                     $"1506{new Uri(auditMessageContent.SoapEndpointUri).Port % 10}" : auditMessageContent.SocketServerPort;
 
-                 const string MILKID = "QUAREVO_AuditRecordRepository";
+                 const string AUDIT_REPOSITORY_ID = "QUAREVO_AuditRecordRepository";
 
                 //TLS로 감사로그 메세지 전송
                 AUDIT_MSG_TRANS.TransATNAMessage(
                    hostIPorName, //감사로그 서버 ip
                    port, // 감사로그 서버 port
-                   MILKID, // 감사로그 서버 식별자
+                   AUDIT_REPOSITORY_ID, // 감사로그 서버 식별자
                    newAuditMessage, // 감사로그 메세지
                    auditMessageContent.CertificatePath, // 보안인증서 경로
                    auditMessageContent.CertificatePassword, // 인증서암호
