@@ -819,7 +819,7 @@ namespace zaldeVan.HIE.IHE.MSG
 
                 #region 3. Register document meta data to HInfo
                 //등록할 Document Entry을 포함한 ProviderAndRegistryDocumentSet를 생성
-                xdsb_req = xdsb.GenerateITI41Message(xmlCdas.ToArray(), mpiId, ReqModelAddConsent.SourceId, "", (AttachmentObject[])null, (string)null, false, (string)null, ReqModelAddConsent.SMSAcceptance, ReqModelAddConsent.PatientPhone);
+                xdsb_req = xdsb.GenerateITI41Message(xmlCdas.ToArray(), mpiId, ReqModelAddConsent.SourceId, "", null, null, false, null, ReqModelAddConsent.SMSAcceptance, ReqModelAddConsent.PatientPhone);
 
                 //ITI-41 메시지 송 수신 기능 호출
                 try

@@ -355,7 +355,7 @@ namespace zaldeVan.HIE.IHE.MSG {
                         this.RespModelAddDocumentER.AddNotificationStatus = RESTCall.RESTPostCall<string, string>(iti41request, URL_AddNotificationInfoService, senderCertPath, senderCertPassword, TransactionID);
                     } catch (Exception e) {
                         this.RespModelAddDocumentER.AddNotificationStatus = "Failure";
-                        MessagingBase.ExceptionHandling<AddDocumentERRequestObject>(e, mth.ReflectedType.Name, mth.Name, (AddDocumentERRequestObject)this.ReqModelAddDocumentER, logSaveEnable, LogPath, TransactionID);
+                        MessagingBase.ExceptionHandling<AddDocumentERRequestObject>(e, mth.ReflectedType.Name, mth.Name, this.ReqModelAddDocumentER, logSaveEnable, LogPath, TransactionID);
                     }
                 }
 

@@ -51,7 +51,7 @@ namespace zaldeVan.Tests.Jobs
                 .Elements("add").ToDictionary(a => (string)a.Attribute("key"), a => (string)a.Attribute("value"));
             Type config = typeof(SupportCommonServiceBL).Assembly.GetType("zaldeVan.HIE.IXVIVIK.BIZ.OperationLogic.Config");
             foreach (FieldInfo field in config.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => settings.ContainsKey(f.Name)))
-                field.SetValue(null, field.FieldType == typeof(bool) ? (object)false
+                field.SetValue(null, field.FieldType == typeof(bool) ? false
                     : field.Name.StartsWith("Endpoint_") && settings[field.Name].StartsWith("/") ? settings["Endpoint_GW_DomainPort"] + settings[field.Name] : settings[field.Name]);
         }
 

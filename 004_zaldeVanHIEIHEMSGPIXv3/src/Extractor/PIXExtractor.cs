@@ -59,7 +59,7 @@ namespace zaldeVan.HIE.IHE.MSG.PIXv3.Extractor
 
             // Assumes at least one acknowledgement with a typeCode; a reply without one throws
             // here.
-            string ackResult = ((CD)PIXFeedResSchema.acknowledgement[0].typeCode).code;
+            string ackResult = PIXFeedResSchema.acknowledgement[0].typeCode.code;
             string ackDetailMsg = string.Empty;
             // Detail text is read only for non-"CA" codes and only from the first detail entry.
             if (ackResult != "CA" && PIXFeedResSchema.acknowledgement[0].acknowledgementDetail != null && !string.IsNullOrEmpty(PIXFeedResSchema.acknowledgement[0].acknowledgementDetail[0].text.Text[0]))
@@ -98,7 +98,7 @@ namespace zaldeVan.HIE.IHE.MSG.PIXv3.Extractor
 
             PIXQueryResSchema = XmlSerializer<PRPA_IN201310UV02>.Deserialize(inputXml);
 
-            string ackResult = ((CD)PIXQueryResSchema.acknowledgement[0].typeCode).code;
+            string ackResult = PIXQueryResSchema.acknowledgement[0].typeCode.code;
             string ackDetailMsg = string.Empty;
             II[] idPatient = null;
             // Both "CA" and "AA" count as success here and fall through to the query response
@@ -117,11 +117,11 @@ namespace zaldeVan.HIE.IHE.MSG.PIXv3.Extractor
                 // "CE" throws; other error codes return code plus detail instead of a patient id.
                 if (ackResult == "CE") throw new Exception(rtnValue);
             }
-            else if (((CD)PIXQueryResSchema.controlActProcess.queryAck.queryResponseCode).code == "NF")
+            else if (PIXQueryResSchema.controlActProcess.queryAck.queryResponseCode.code == "NF")
             {
                 rtnValue = "NF";
             }
-            else if (((CD)PIXQueryResSchema.controlActProcess.queryAck.queryResponseCode).code == "OK" && PIXQueryResSchema.controlActProcess.subject[0].registrationEvent.subject1.patient != null && PIXQueryResSchema.controlActProcess.subject[0].registrationEvent.subject1.patient.id != null)
+            else if (PIXQueryResSchema.controlActProcess.queryAck.queryResponseCode.code == "OK" && PIXQueryResSchema.controlActProcess.subject[0].registrationEvent.subject1.patient != null && PIXQueryResSchema.controlActProcess.subject[0].registrationEvent.subject1.patient.id != null)
             {
                 idPatient = PIXQueryResSchema.controlActProcess.subject[0].registrationEvent.subject1.patient.id;
 

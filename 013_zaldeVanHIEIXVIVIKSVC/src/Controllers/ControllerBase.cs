@@ -91,12 +91,12 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
             }
             catch (ArgumentException ae)
             {
-                ControllerBase.TransLogFileWrite<T, string>("LogFailure", ae.Message + ae.StackTrace, (T)reqObj, ae.Message + ae.StackTrace, operationName);
+                ControllerBase.TransLogFileWrite<T, string>("LogFailure", ae.Message + ae.StackTrace, reqObj, ae.Message + ae.StackTrace, operationName);
                 result = false;
             }
             catch (Exception exp)
             {
-                ControllerBase.TransLogFileWrite<T, string>("LogFailure", exp.Message + exp.StackTrace, (T)reqObj, exp.Message + exp.StackTrace, operationName);
+                ControllerBase.TransLogFileWrite<T, string>("LogFailure", exp.Message + exp.StackTrace, reqObj, exp.Message + exp.StackTrace, operationName);
                 result = false;
             }
 
@@ -122,12 +122,12 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
             }
             catch (ArgumentException ae)
             {
-                ControllerBase.TransLogFileWrite<T, U>("LogFailure", ae.Message + ae.StackTrace, (T)reqObj, (U)respObj, operationName);
+                ControllerBase.TransLogFileWrite<T, U>("LogFailure", ae.Message + ae.StackTrace, reqObj, respObj, operationName);
                 result = false;
             }
             catch (Exception exp)
             {
-                ControllerBase.TransLogFileWrite<T, U>("LogFailure", exp.Message + exp.StackTrace, (T)reqObj, (U)respObj, operationName);
+                ControllerBase.TransLogFileWrite<T, U>("LogFailure", exp.Message + exp.StackTrace, reqObj, respObj, operationName);
                 result = false;
             }
 
@@ -293,7 +293,7 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.Controllers
 
             string logFilePath = ConfigurationManager.AppSettings["TransLogPath"];
             string clientIP = HttpContext.Current.Request.UserHostAddress;
-            LogAssist.TransLogWrite<T, U>(status, statusDetail, (object)reqObj, (object)respObj, logFilePath, clientIP, assemblyName + "-" + operationName);
+            LogAssist.TransLogWrite<T, U>(status, statusDetail, reqObj, respObj, logFilePath, clientIP, assemblyName + "-" + operationName);
         }
 
         public static string GetDefaultExtension(string mimeType)

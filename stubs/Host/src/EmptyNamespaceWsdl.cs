@@ -53,11 +53,11 @@ public class EmptyNamespaceWsdl : BehaviorExtensionElement, IServiceBehavior, IC
         var importsOfThem = schemas.SelectMany(s => s.Includes.OfType<XmlSchemaImport>()).Where(x => x.Namespace == null).ToList();
         withoutNamespace.ForEach(s => s.TargetNamespace = "");
         importsOfThem.ForEach(x => x.Namespace = "");
-        return (Action)(() =>
+        return () =>
         {
             withoutNamespace.ForEach(s => s.TargetNamespace = null);
             importsOfThem.ForEach(x => x.Namespace = null);
-        });
+        };
     }
 
     public void AfterInvoke(object state)

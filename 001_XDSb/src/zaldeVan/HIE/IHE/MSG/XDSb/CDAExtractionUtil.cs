@@ -481,7 +481,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
             // or a telecom that is not a URL is swallowed and the phone id is simply left out.
             try
             {
-                phonenumber = ((URL)cdaObject.recordTarget[0].patientRole.telecom[0]).value;
+                phonenumber = cdaObject.recordTarget[0].patientRole.telecom[0].value;
             }
             catch { }
 
@@ -498,7 +498,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
             // out.
             try
             {
-                scheduledate = ((StrucDocTd)((StrucDocTable)((POCD_MT000040StructuredBody)cdaObject.component.Item).component.Where(w => ((CD)w.section.code).code == "18776-5").FirstOrDefault().section.text.Items
+                scheduledate = ((StrucDocTd)((StrucDocTable)((POCD_MT000040StructuredBody)cdaObject.component.Item).component.Where(w => w.section.code.code == "18776-5").FirstOrDefault().section.text.Items
                                                     .ToList()[0]).tbody[0].tr[0].Items[0]).Text[0];
             }
             catch { }
@@ -534,7 +534,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
             {
                 var cdaObject = zaldeVan.GLOBAL.COM.UTIL.XmlSerializer<POCD_MT000040ClinicalDocument>.Deserialize(cdaXml);
 
-                var section = ((POCD_MT000040StructuredBody)cdaObject.component.Item).component.Where(w => ((CD)w.section.code).code == "30954-2").FirstOrDefault();
+                var section = ((POCD_MT000040StructuredBody)cdaObject.component.Item).component.Where(w => w.section.code.code == "30954-2").FirstOrDefault();
                 if (section == null)
                 {
                     return result.ToArray();
@@ -589,7 +589,7 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
         {
             try
             {
-                var section = ((POCD_MT000040StructuredBody)cdaObject.component.Item).component.Where(w => ((CD)w.section.code).code == "30954-2").FirstOrDefault();
+                var section = ((POCD_MT000040StructuredBody)cdaObject.component.Item).component.Where(w => w.section.code.code == "30954-2").FirstOrDefault();
                 if (section == null)
                 {
                     return;

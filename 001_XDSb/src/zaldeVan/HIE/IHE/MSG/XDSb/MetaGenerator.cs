@@ -415,17 +415,17 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
             // folder classifications, associations, then relationship associations.
             for (int i = 0; i < this.objectRefTypeList.Count; i++)
             {
-                identifiableType.Add((IdentifiableType)this.objectRefTypeList[i]);
+                identifiableType.Add(this.objectRefTypeList[i]);
             }
 
             for (int i = 0; i < this.registryPackageTypeList.Count; i++)
             {
-                identifiableType.Add((IdentifiableType)this.registryPackageTypeList[i]);
+                identifiableType.Add(this.registryPackageTypeList[i]);
             }
 
             for (int i = 0; i < this.submissionClassificationTypeList.Count; i++)
             {
-                identifiableType.Add((IdentifiableType)this.submissionClassificationTypeList[i]);
+                identifiableType.Add(this.submissionClassificationTypeList[i]);
             }
 
             // Document entries go in after the packages and classifications. The byte pairing in
@@ -433,27 +433,27 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
             // their order among themselves is what has to match the byte list.
             for (int i = 0; i < this.extrinsicObjectTypeList.Count; i++)
             {
-                identifiableType.Add((IdentifiableType)this.extrinsicObjectTypeList[i]);
+                identifiableType.Add(this.extrinsicObjectTypeList[i]);
             }
 
             for (int i = 0; i < this.registryPackageTypeFolderList.Count; i++)
             {
-                identifiableType.Add((IdentifiableType)this.registryPackageTypeFolderList[i]);
+                identifiableType.Add(this.registryPackageTypeFolderList[i]);
             }
 
             for (int i = 0; i < this.subFolderClassificationList.Count; i++)
             {
-                identifiableType.Add((IdentifiableType)this.subFolderClassificationList[i]);
+                identifiableType.Add(this.subFolderClassificationList[i]);
             }
 
             for (int i = 0; i < this.associationTypeList.Count; i++)
             {
-                identifiableType.Add((IdentifiableType)this.associationTypeList[i]);
+                identifiableType.Add(this.associationTypeList[i]);
             }
 
             for (int i = 0; i < this.associationRelationTypeList.Count; i++)
             {
-                identifiableType.Add((IdentifiableType)this.associationRelationTypeList[i]);
+                identifiableType.Add(this.associationRelationTypeList[i]);
             }
 
             registryObjectListType.Items = identifiableType.ToArray();
