@@ -8,7 +8,7 @@ set -e
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all  # the code's paths with backslashes (GatewayEndpoint\\GatewayEndpoint.xml, TestData\\...) as they are
 bash stubs/certs.sh
-SITE=013_zaldeVanHIEIXVIVIKSVC
+SITE=zaldeVan.HIE.IXVIVIK.SVC
 dotnet build -nologo -v q $SITE/$SITE.csproj
 dotnet build -nologo -v q stubs/Host/Host.csproj
 if [ -f stubs/Servers/Servers.csproj ]; then

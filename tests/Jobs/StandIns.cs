@@ -33,7 +33,7 @@ namespace zaldeVan.Tests.Jobs
         public static string Root(string path)
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "013_zaldeVanHIEIXVIVIKSVC"))) dir = dir.Parent;
+            while (!Directory.Exists(Path.Combine(dir.FullName, "zaldeVan.HIE.IXVIVIK.SVC"))) dir = dir.Parent;
             return Path.Combine(dir.FullName, path);
         }
 
@@ -47,7 +47,7 @@ namespace zaldeVan.Tests.Jobs
         // files and the endpoint auto-setting (see SiteTests) stay off.
         static void Configure()
         {
-            Dictionary<string, string> settings = XDocument.Parse(Shifted(File.ReadAllText(Root("013_zaldeVanHIEIXVIVIKSVC/Web.config")))).Descendants("appSettings")
+            Dictionary<string, string> settings = XDocument.Parse(Shifted(File.ReadAllText(Root("zaldeVan.HIE.IXVIVIK.SVC/Web.config")))).Descendants("appSettings")
                 .Elements("add").ToDictionary(a => (string)a.Attribute("key"), a => (string)a.Attribute("value"));
             Type config = typeof(SupportCommonServiceBL).Assembly.GetType("zaldeVan.HIE.IXVIVIK.BIZ.OperationLogic.Config");
             foreach (FieldInfo field in config.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => settings.ContainsKey(f.Name)))

@@ -26,7 +26,7 @@ namespace zaldeVan.Tests.Site
 
             public Served()
             {
-                string site = StandIns.Root("013_zaldeVanHIEIXVIVIKSVC");
+                string site = StandIns.Root("zaldeVan.HIE.IXVIVIK.SVC");
                 foreach (string file in Directory.GetFiles(site, "*", SearchOption.AllDirectories).Select(f => f.Substring(site.Length + 1))
                     .Where(f => !new[] { "src", "obj", "Logs", "HIElog" }.Contains(f.Split('/')[0])))
                 {
