@@ -94,7 +94,7 @@ namespace zaldeVan.IHE.ITI.ATNA.SecureNode.Helper
 			if(protocol == "TLS")
 			{
 				// TLS
-				TlsSend(SYSLOG_SERVER, targetServerHostName, aTNAlMSG, ref certificatePath, ref certificatePassword, sysLogPortNumber);
+				TlsSend(SYSLOG_SERVER, aTNAlMSG, ref certificatePath, ref certificatePassword, sysLogPortNumber);
 			}
 			
 			else if(protocol == "TCP")
@@ -127,7 +127,7 @@ namespace zaldeVan.IHE.ITI.ATNA.SecureNode.Helper
 			}
 		}
 
-		private static void TlsSend(string SYSLOG_SERVER, string targetServerHostName, string aTNAlMSG, ref string certificatePath, ref string certificatePassword, int SYSLOG_PORT)
+		private static void TlsSend(string SYSLOG_SERVER, string aTNAlMSG, ref string certificatePath, ref string certificatePassword, int SYSLOG_PORT)
 		{
 			// TLS
 			//convert to bytes the syslog message(string format)
@@ -167,21 +167,6 @@ namespace zaldeVan.IHE.ITI.ATNA.SecureNode.Helper
 
 				var certs = new X509CertificateCollection();
 				certs.Add(x509certificate);
-				string certName = string.Empty;
-				try
-				{
-					string certText = x509certificate.Subject;
-					int indx = certText.IndexOf("CN");
-					certText = certText.Substring(indx + 3, certText.Length - indx - 3);
-
-					indx = certText.IndexOf(", E=");
-					certName = certText.Substring(0, indx);
-				}
-				catch
-				{
-					certName = targetServerHostName;
-				}
-
 				sslStream.AuthenticateAsClient(SYSLOG_SERVER, certs, SslProtocols.Tls12, false);
 			}
 			catch (AuthenticationException tlsAuthenticationCertificateExp)
