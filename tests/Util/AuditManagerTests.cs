@@ -26,8 +26,8 @@ namespace zaldeVan.Tests.Util
             "</rim:RegistryPackage></ProvideAndRegisterDocumentSetRequest>";
 
         // A self-signed certificate and key made by openssl in the test's temp dir, as a .pfx with the
-        // old algorithms Mono reads; the listener and AUDIT_MSG_TRANS (client certificate) both use it.
-        static string MakePfx(string dir)
+        // old algorithms Mono reads (CN=localhost, no CA's).
+        internal static string MakePfx(string dir)
         {
             string pfx = Path.Combine(dir, "node.pfx");
             Run("req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=localhost -keyout " + dir + "/node.key -out " + dir + "/node.crt");
@@ -44,6 +44,47 @@ namespace zaldeVan.Tests.Util
             Assert.Equal(0, p.ExitCode);
         }
 
+        // The audit that a listener on localhost receives over TLS with the .pfx's certificate (AUDIT_MSG_TRANS's client
+        // certificate too); null when the audit client refuses the listener's certificate.
+        static string Receive(string pfx, string password, string result, string dir)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            try
+            {
+                var serverCert = new X509Certificate2(pfx, password);
+                listener.Start();
+                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+
+                AuditManager.ExecuteAudit("ITI-41", ProvideAndRegister, "<RegistryResponse status=\"Success\"/>", "Document Source", "R", result,
+                    "HIE_GW", "https://localhost:9443/XDSb/Repository", pfx, password, Path.Combine(dir, "err"),
+                    null, "localhost:" + port, "GW-NODE-1", "doctor01", "1.2.410.100.9");
+
+                for (int i = 0; i < 200 && !listener.Pending(); i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.True(listener.Pending(), "no audit connection; error log: " + ErrLog(dir));
+                using (var client = listener.AcceptTcpClient())
+                using (var ssl = new SslStream(client.GetStream()))
+                {
+                    client.ReceiveTimeout = 20000;
+                    try
+                    {
+                        ssl.AuthenticateAsServer(serverCert, false, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
+                    }
+                    catch (Exception e) when (e is IOException || e is AuthenticationException)
+                    {
+                        return null;
+                    }
+                    var buffer = new MemoryStream();
+                    ssl.CopyTo(buffer);
+                    return Encoding.UTF8.GetString(buffer.ToArray());
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
         [Theory]
         [InlineData("0", 14)] // user-level (1) * 8 + informational (6)
         [InlineData("4", 12)] // warning
@@ -52,31 +93,10 @@ namespace zaldeVan.Tests.Util
         {
             string dir = Path.Combine(Path.GetTempPath(), "atna-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            var listener = new TcpListener(IPAddress.Loopback, 0);
             try
             {
-                string pfx = MakePfx(dir);
-                var serverCert = new X509Certificate2(pfx, "secret");
-                listener.Start();
-                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-
-                AuditManager.ExecuteAudit("ITI-41", ProvideAndRegister, "<RegistryResponse status=\"Success\"/>", "Document Source", "R", result,
-                    "HIE_GW", "https://localhost:9443/XDSb/Repository", pfx, "secret", Path.Combine(dir, "err"),
-                    null, "127.0.0.1:" + port, "GW-NODE-1", "doctor01", "1.2.410.100.9");
-
-                for (int i = 0; i < 200 && !listener.Pending(); i++)
-                    System.Threading.Thread.Sleep(100);
-                Assert.True(listener.Pending(), "no audit connection; error log: " + ErrLog(dir));
-                string received;
-                using (var client = listener.AcceptTcpClient())
-                using (var ssl = new SslStream(client.GetStream()))
-                {
-                    client.ReceiveTimeout = 20000;
-                    ssl.AuthenticateAsServer(serverCert, false, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
-                    var buffer = new MemoryStream();
-                    ssl.CopyTo(buffer);
-                    received = Encoding.UTF8.GetString(buffer.ToArray());
-                }
+                string received = Receive(Servers.CertPath, Servers.CertPassword, result, dir); // the test CA's localhost certificate
+                Assert.NotNull(received);
 
                 // RFC 5425 frame: octet count, space, RFC 5424 message.
                 Match frame = Regex.Match(received, @"^(\d+) (<(\d+)>1 \S+ \S+ HIE_GW \d+ \S+ - )", RegexOptions.Singleline);
@@ -101,7 +121,22 @@ namespace zaldeVan.Tests.Util
             }
             finally
             {
-                listener.Stop();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // A listener whose certificate is self-signed, from no trusted CA, is refused: no audit reaches it.
+        [Fact]
+        public void ExecuteAudit_ListenerWithASelfSignedCertificate_GetsNoAudit()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "atna-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                Assert.Null(Receive(MakePfx(dir), "secret", "0", dir));
+            }
+            finally
+            {
                 Directory.Delete(dir, true);
             }
         }

@@ -247,14 +247,14 @@ namespace zaldeVan.IHE.ITI.ATNA.SecureNode.Helper
 			// Do not allow this client to communicate with unauthenticated servers.
 			if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateChainErrors) != 0)
 			{
-				// Tolerate only self-signed certificates with an untrusted root.
+				// A self-signed certificate with an untrusted root is refused like any other chain error.
 				if (chain != null && chain.ChainStatus != null)
 				{
 					foreach (X509ChainStatus status in chain.ChainStatus)
 					{
 						if ((certificate.Subject == certificate.Issuer) && (status.Status == X509ChainStatusFlags.UntrustedRoot))
 						{
-							continue;
+							return false;
 						}
 						else
 						{
