@@ -11,7 +11,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
 {
     public class RESTCall
     {
-        public static string RESTGetCall(string url, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = true, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
+        public static string RESTGetCall(string url, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = false, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
         {
             if (String.IsNullOrEmpty(url))
             {
@@ -71,7 +71,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             }
         }
 
-        public static U RESTGetCall<U>(string url, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = true, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
+        public static U RESTGetCall<U>(string url, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = false, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
         {
             if (String.IsNullOrEmpty(url))
             {
@@ -132,7 +132,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             }
         }
         public static string RESTPostCall(string jsonString, string url, string senderCertPath, string senderCertPassword, 
-                                            string TRST_ID = null, bool remoteCertificateChainErrors = true, 
+                                            string TRST_ID = null, bool remoteCertificateChainErrors = false, 
                                             bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
         {
             if (String.IsNullOrEmpty(url))
@@ -202,7 +202,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
             }
         }
 
-        public static string RESTPostCallReturnXml(string jsonString, string url, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = true, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
+        public static string RESTPostCallReturnXml(string jsonString, string url, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = false, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
         {
             if (String.IsNullOrEmpty(url))
             {
@@ -272,7 +272,7 @@ namespace zaldeVan.GLOBAL.COM.UTIL
         }
 
 
-        public static U RESTPostCall<T, U>(T requestObj, string url, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = true, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
+        public static U RESTPostCall<T, U>(T requestObj, string url, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = false, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
         {
             if (String.IsNullOrEmpty(url))
             {

@@ -2218,7 +2218,7 @@ namespace zaldeVan.HIE.IHE.MSG
             return respJson;
         }
 
-        public static U RESTPostCallt<U>(string requestObj, string url, Dictionary<string, string> headers, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = true, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
+        public static U RESTPostCallt<U>(string requestObj, string url, Dictionary<string, string> headers, string senderCertPath, string senderCertPassword, string TRST_ID = null, bool remoteCertificateChainErrors = false, bool remoteCertificateNameMismatch = false, bool remoteCertificateNotAvailable = false)
         {
             if (string.IsNullOrEmpty(url))
             {
