@@ -4,12 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.ServiceModel;
 using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using zaldeVan.GLOBAL.Model.COM.CPX;
+using zaldeVan.HIE.IXVIVIK.SVC.SoapServices;
 using zaldeVan.Tests.Jobs;
 
 namespace zaldeVan.Tests.Site
@@ -118,6 +120,22 @@ namespace zaldeVan.Tests.Site
             Assert.Equal(HttpStatusCode.OK, (await Post("DocumentExchangeService/GenerateCDA", new { CDAObject = cda })).StatusCode);
             Assert.Contains(stubs.Records("TransLog.log", "<LocalId>" + cda.Patient.LocalId + "</LocalId>", 2),
                 r => r.Contains("bizId: GenerateCDA\n") && r.Contains("repMessage: <GenerateCDAResponseObject>") && r.Contains("status: Success\n"));
+        }
+
+        // The SOAP services as the site serves them (.svc): a PACS viewer token is answered, and its logs (the TransLog
+        // service's and the site's files) hold the answer without the token.
+        [Fact]
+        public void SoapGetPACSViewerToken_AnswersTheToken_ThatNoLogHolds()
+        {
+            string kos = "1.2.3." + DateTime.Now.Ticks;
+            GetPACSViewerTokenResponseObject token = ChannelFactory<ISupportCommonService>.CreateChannel(new BasicHttpBinding(BasicHttpSecurityMode.Transport),
+                new EndpointAddress(StandIns.Url(44300, "/SupportCommonService.svc"))).GetPACSViewerToken(new GetPACSViewerTokenRequestObject
+                { institution_uid = PatientTests.Org, kos_uid = kos, user_id = "D10001" });
+            Assert.NotEmpty(token.access_token);
+            string[] logs = stubs.Records("TransLog.log", "<kos_uid>" + kos + "</kos_uid>", 2).Concat(Directory.GetFiles(Path.Combine(site.Folder, "Logs"), "*",
+                SearchOption.AllDirectories).Select(File.ReadAllText).Where(l => l.Contains(kos))).ToArray();
+            Assert.Equal(2, logs.Count(l => l.Contains("<token_type>bearer</token_type>")));
+            Assert.DoesNotContain(logs, l => l.Contains(token.access_token));
         }
     }
 }

@@ -818,13 +818,14 @@ namespace zaldeVan.HIE.IXVIVIK.SVC.SoapServices
                 // Every log call in this method passes the name through Replace. For this type
                 // that yields the plain type name.
                 ControllerBase.TransLogBizStart<GetPACSViewerTokenRequestObject>(sTransID, m.ReflectedType.Name.Replace("Controller", ""), m.Name, inObj);
-                // The token returned by the business layer is written to both log entries when
-                // success logging is on, because the entries receive the whole response object.
+                // The token returned by the business layer is a credential: the log entries get the
+                // response without it.
                 resObj = SupportCommonServiceBL.GetPACSViewerToken(inObj, sTransID);
                 if (Convert.ToBoolean(SupportCommonLogEnable))
                 {
-                    ControllerBase.TransLogFileWrite<GetPACSViewerTokenRequestObject, GetPACSViewerTokenResponseObject>("Success", null, inObj, resObj, m.Name);
-                    ControllerBase.TransLogSUCCESS<GetPACSViewerTokenRequestObject, GetPACSViewerTokenResponseObject>(true, sTransID, m.ReflectedType.Name.Replace("Controller", ""), m.Name, inObj, resObj);
+                    GetPACSViewerTokenResponseObject logObj = resObj == null ? null : new GetPACSViewerTokenResponseObject { token_type = resObj.token_type, expires_in = resObj.expires_in };
+                    ControllerBase.TransLogFileWrite<GetPACSViewerTokenRequestObject, GetPACSViewerTokenResponseObject>("Success", null, inObj, logObj, m.Name);
+                    ControllerBase.TransLogSUCCESS<GetPACSViewerTokenRequestObject, GetPACSViewerTokenResponseObject>(true, sTransID, m.ReflectedType.Name.Replace("Controller", ""), m.Name, inObj, logObj);
                 }
             }
             catch (ArgumentException ex)
