@@ -681,12 +681,12 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
 
         private void createAssociationRelationshipAPND(string targetUUID)
         {
-            AssociationType1 associationType = new AssociationType1();
+            AssociationType1 associationType = null;
             if (this.metaInfodata.AssociationRelationShip != null)
             {
                 // Only an entry whose mimeType is "text/xml" becomes the source of the
-                // relationship. If several match, the last one wins; if none match, the
-                // association added below is the default empty AssociationType1.
+                // relationship. If several match, the last one wins; if none match, no
+                // association is added.
                 foreach (ExtrinsicObjectType exobj in this.extrinsicObjectTypeList)
                 {
                     if (exobj.mimeType == "text/xml")
@@ -697,12 +697,14 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
             }
             else
             {
-                // With no relationship type set, a null is added to the list and later copied into
-                // the registry object list as it stands.
+                // With no relationship type set, no association is added.
                 associationType = null;
             }
 
-            this.associationRelationTypeList.Add(associationType);
+            if (associationType != null)
+            {
+                this.associationRelationTypeList.Add(associationType);
+            }
         }
 
         private void CreateObjectRefType()
