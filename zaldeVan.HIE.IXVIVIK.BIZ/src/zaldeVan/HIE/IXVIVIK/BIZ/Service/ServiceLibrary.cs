@@ -99,9 +99,18 @@ namespace zaldeVan.HIE.IXVIVIK.BIZ.Service
             }
             catch (System.Security.Cryptography.CryptographicException ex)
             {
+                channelFactory.Abort();
                 throw new System.Security.Cryptography.CryptographicException(string.Format("{0}:{1}", "Client certificate open error", ex.Message));
             }
-            return channelFactory.CreateChannel();
+            // The factory made for this channel and its client certificate are released when the
+            // caller closes or aborts the channel.
+            T channel = channelFactory.CreateChannel();
+            ((ICommunicationObject)channel).Closed += (sender, e) =>
+            {
+                channelFactory.Abort();
+                channelFactory.Credentials.ClientCertificate.Certificate.Reset();
+            };
+            return channel;
             }
         }
         #endregion
