@@ -247,22 +247,15 @@ namespace zaldeVan.IHE.ITI.ATNA.SecureNode.Helper
 			// Do not allow this client to communicate with unauthenticated servers.
 			if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateChainErrors) != 0)
 			{
-				// A self-signed certificate with an untrusted root is refused like any other chain error.
+				// Any chain error is refused, a self-signed certificate with an untrusted root included.
 				if (chain != null && chain.ChainStatus != null)
 				{
 					foreach (X509ChainStatus status in chain.ChainStatus)
 					{
-						if ((certificate.Subject == certificate.Issuer) && (status.Status == X509ChainStatusFlags.UntrustedRoot))
+						if (status.Status != X509ChainStatusFlags.NoError)
 						{
+							// If there is an error, it will not return true.
 							return false;
-						}
-						else
-						{
-							if (status.Status != X509ChainStatusFlags.NoError)
-							{
-								// If there is an error, it will not return true.
-								return false;
-							}
 						}
 					}
 				}

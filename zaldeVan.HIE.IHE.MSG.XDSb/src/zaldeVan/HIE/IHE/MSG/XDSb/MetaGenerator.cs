@@ -695,12 +695,8 @@ namespace zaldeVan.HIE.IHE.MSG.XDSb
                     }
                 }
             }
-            else
-            {
-                // With no relationship type set, no association is added.
-                associationType = null;
-            }
 
+            // With no relationship type set, or no text/xml entry, no association is added.
             if (associationType != null)
             {
                 this.associationRelationTypeList.Add(associationType);
